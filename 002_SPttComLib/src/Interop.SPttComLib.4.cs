@@ -151,7 +151,12 @@ namespace SPttComLib
         eOperationNotAllowedCICC = 0x3E8,
         eTeamTalkErrUnknownUserOrGroupName,
         eTimerExpiredCICC,
-        eNoConnectionCICC
+        eNoConnectionCICC,
+        /// <summary>
+        /// Named as the client names them; no member above means them.
+        /// </summary>
+        eCLIENT_INVITE_CNF_YOU_ARE_IN_CONF = 17,
+        eCLIENT_INVITE_CNF_JOIN_NO_CONF = 18
     }
 
     [Guid("6BE15C7A-5B6C-411C-8A1D-F1D50945B283")]
@@ -177,7 +182,12 @@ namespace SPttComLib
         eCtAndroid,
         eCtiPhone,
         cCtBlackBerry,
-        eCtMax = 5
+        eCtMax = 5,
+        /// <summary>
+        /// Named as the client names them; no member above means them.
+        /// </summary>
+        Psp = 7,
+        Other = 8
     }
 
     [Guid("9A9B1BF8-39ED-4BE6-8A0D-9DA88847910E")]
@@ -254,7 +264,13 @@ namespace SPttComLib
         eDeregisterByOperatorDBSRR,
         eServerAlreadyWaitingForCryptoReadyCnfDBSRR,
         eRegisteredUserLimitReachedDBSRR,
-        eNoDataForReconnectDBSRR
+        eNoDataForReconnectDBSRR,
+        /// <summary>
+        /// Named as the client names them; no member above means them.
+        /// </summary>
+        eConnectionLimitReached = 9,
+        eLockedByAnotherOperator = 10,
+        eInternalError = 11
     }
 
     [Guid("C6C9B40E-B449-47E0-9CF5-B5B4FF9716C2")]
@@ -354,7 +370,13 @@ namespace SPttComLib
         eOffMsgSecMissingRemoteCert = 1,
         eOffMsgSecInvalidRemoteCert = 2,
         eOffMsgSecDecryptFailed = 3,
-        eOffMsgSecLast = 4
+        eOffMsgSecLast = 4,
+        /// <summary>
+        /// Named as the client names them; no member above means them.
+        /// </summary>
+        ESigned = 5,
+        smsUnknownSecurityWithConfidentialContent = 6,
+        smsUnknownSecurityWithNotConfidentialContent = 7
     }
 
     [Guid("A3AD230C-7BA2-44FF-AAB7-5ACA205E16C7")]
@@ -366,7 +388,14 @@ namespace SPttComLib
         eOffMsgSignedValidConfirmedCrl,
         eOffMsgSignedInvalid,
         eOffMsgSignedIncompleteValidation,
-        eOffMsgSignedCannotValidate
+        eOffMsgSignedCannotValidate,
+        /// <summary>
+        /// Named as the client names them; no member above means them.
+        /// </summary>
+        ENotExists = 7,
+        ENotVerified = 8,
+        EVerifyError = 9,
+        EExpired = 10
     }
 
     [Guid("61BA4C9D-20C1-48A3-A450-C79611CB0836")]
@@ -397,7 +426,12 @@ namespace SPttComLib
         /// 0x1000 is 4096; eOffMsgUnsendFailed continues implicitly at 4097.
         /// </summary>
         eOffMsgUnsend = 0x1000,
-        eOffMsgUnsendFailed
+        eOffMsgUnsendFailed,
+        /// <summary>
+        /// Named as the client names them; no member above means them.
+        /// </summary>
+        InMessageError = 3,
+        EUnsendInProgress = 4098
     }
 
     [Guid("BD4687E9-74F5-48BA-89ED-955D9A9F5E20")]
@@ -439,7 +473,22 @@ namespace SPttComLib
         /// Last member, one past the real token states; its value is 32, the count of those before
         /// it.
         /// </summary>
-        eOffMsgsTokenStateLast
+        eOffMsgsTokenStateLast,
+        /// <summary>
+        /// Named as the client names them; no member above means them.
+        /// </summary>
+        EOMTS_TokenImportReading = 33,
+        EOMTS_CertInvalidated = 34,
+        EOMTS_UnSupportedAlgorithm = 35,
+        EOMTS_CertificateRevoked = 36,
+        EOMTS_OcspNotAvaliable = 37,
+        EOMTS_OthersCertError = 38,
+        EOMTS_ValidationIncomplite = 39,
+        EOMTS_AnErrorOnCADebugging = 40,
+        EOMTS_CADebuggingFinish = 41,
+        EOMTS_DebugingWaiting = 42,
+        EOMTS_NoError = 43,
+        EOMTS_ToResertCardClicked = 44
     }
 
     [Guid("72EC98B6-0C18-47D5-84CC-3A65CE7F0015")]
@@ -457,7 +506,11 @@ namespace SPttComLib
         eOnlinePST,
         eAwayPST,
         eDontDisturbPST,
-        eInvisiblePST
+        eInvisiblePST,
+        /// <summary>
+        /// Named as the client names it; no member above means it.
+        /// </summary>
+        PresenceStatusOffline = 5
     }
 
     [Guid("758D64FA-C7DA-4A53-9532-8AD8D57388D4")]
@@ -690,7 +743,12 @@ namespace SPttComLib
         eInvitationPending,
         eInSession,
         eNotInSession,
-        eUSSTConnectionLost
+        eUSSTConnectionLost,
+        /// <summary>
+        /// Named as the client names it; no member above means it. The client tests it with
+        /// HasFlag, so it takes a bit that no member above uses.
+        /// </summary>
+        eUserSessionStatusTypeLeftAudioActive = 8
     }
 
     /// <summary>

@@ -183,10 +183,20 @@ namespace SPttComLib
     public delegate void _IPttComEvents_OnContactListEventHandler([In, MarshalAs(UnmanagedType.Interface)] PttContactList aContactList);
 
     /// <summary>
+    /// The session and the inviting contact arrive as interface pointers, in the order of
+    /// OnServerInvite.
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void _IPttComEvents_OnServerInviteEventHandler([In, MarshalAs(UnmanagedType.Interface)] PttSession aSession, [In, MarshalAs(UnmanagedType.Interface)] PttContact aFrom, [In, ComAliasName("SPttComLib.EAnswerFlags")] EAnswerFlags aAnsweringMode, [In, MarshalAs(UnmanagedType.BStr)] string aSessionName);
+
+    /// <summary>
     /// This delegate takes no arguments, matching OnBootCompleted.
     /// </summary>
     [ComVisible(false)]
     public delegate void _IPttComEvents_OnBootCompletedEventHandler();
+
+    [ComVisible(false)]
+    public delegate void _IPttComEvents_OnPTTNotifyIndEventHandler([In, MarshalAs(UnmanagedType.BStr)] string aResultText, [In] int aResultId, [In] int aPttCmd);
 
     /// <summary>
     /// The parameter order and types must match OnConnectionStateChanged exactly, including the
@@ -194,6 +204,9 @@ namespace SPttComLib
     /// </summary>
     [ComVisible(false)]
     public delegate void _IPttComEvents_OnConnectionStateChangedEventHandler([In, ComAliasName("SPttComLib.EConnectionState")] EConnectionState aConnectionState, [In, ComAliasName("SPttComLib.ELoginMethodType")] ELoginMethodType aLoginMethod, [In, MarshalAs(UnmanagedType.BStr)] string aPttAddr, [In] ushort aPort, [In, MarshalAs(UnmanagedType.BStr)] string aNick);
+
+    [ComVisible(false)]
+    public delegate void _IPttComEvents_OnSendLogInfoEventHandler([In, MarshalAs(UnmanagedType.BStr)] string aLogText, [In] int aLogLevel);
 
     [ComVisible(false)]
     public delegate void _IPttComEvents_OnControlFlagEventHandler([In, ComAliasName("SPttComLib.EControlType")] EControlType aFlagType, [In] bool aFlagValue, [In, MarshalAs(UnmanagedType.BStr)] string aParam);
@@ -259,6 +272,9 @@ namespace SPttComLib
 
     [ComVisible(false)]
     public delegate void _IPttComEvents_OnGetCertificateByRIDCnfEventHandler([In] Array aCert, [In] Array aCACert, [In] Array aRootCert, [In, ComAliasName("SPttComLib.EReservedCertificateID")] EReservedCertificateID aRID);
+
+    [ComVisible(false)]
+    public delegate void _IPttComEvents_OnNewAppVersionAvailableEventHandler([In, MarshalAs(UnmanagedType.BStr)] string aLink);
 
     [ComVisible(false)]
     public delegate void _IPttComEvents_OnMissedEventsChangedEventHandler([In] int aTotalUnreadCount);

@@ -229,6 +229,36 @@ namespace SPttComLib
     }
     
     /// <summary>
+    ///_IPttSessionEvents_OnAttachmentChangedEventHandler
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void _IPttSessionEvents_OnAttachmentChangedEventHandler([In] uint aAttachmentId, [In, MarshalAs(UnmanagedType.Interface)] PttAttachment aAttachment);
+
+    /// <summary>
+    ///_IPttSessionEvents_OnAttachmentNotifyReceivedEventHandler
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void _IPttSessionEvents_OnAttachmentNotifyReceivedEventHandler([In, MarshalAs(UnmanagedType.Interface)] PttContact aFrom, [In, MarshalAs(UnmanagedType.BStr)] string aTimeStamp, [In, MarshalAs(UnmanagedType.Interface)] PttAttachment aAttachment);
+
+    /// <summary>
+    ///_IPttSessionEvents_OnAttachmentReceivedEventHandler
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void _IPttSessionEvents_OnAttachmentReceivedEventHandler([In, MarshalAs(UnmanagedType.Interface)] PttContact aFrom, [In, MarshalAs(UnmanagedType.BStr)] string aTimeStamp, [In, MarshalAs(UnmanagedType.Interface)] PttAttachment aAttachment);
+
+    /// <summary>
+    ///_IPttSessionEvents_OnAttachmentRemoveEventHandler
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void _IPttSessionEvents_OnAttachmentRemoveEventHandler([In] uint aAttachmentId, [In, MarshalAs(UnmanagedType.Interface)] PttAttachment aAttachment);
+
+    /// <summary>
+    ///_IPttSessionEvents_OnChatMsgReceivedEventHandler
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void _IPttSessionEvents_OnChatMsgReceivedEventHandler([In, MarshalAs(UnmanagedType.Interface)] PttContact aFrom, [In, MarshalAs(UnmanagedType.BStr)] string aTimeStamp, [In, MarshalAs(UnmanagedType.BStr)] string aMessage);
+
+    /// <summary>
     ///_IPttSessionEvents_OnClientInviteCnfEventHandler
     /// </summary>
     [ComVisible(false)]
@@ -241,6 +271,12 @@ namespace SPttComLib
     public delegate void _IPttSessionEvents_OnClientInviteFailedEventHandler([In, MarshalAs(UnmanagedType.BStr)] string aExtendedValue, [In, ComAliasName("SPttComLib.EExtendedUserDataTypes")] EExtendedUserDataTypes aExtendedUserDataTypes, [In, ComAliasName("SPttComLib.EClientInviteCnfResults")] EClientInviteCnfResults eResult, [In, ComAliasName("SPttComLib.EClientInviteCnfCausality")] EClientInviteCnfCausality eErrorCause, [In] int aSessionId);
 
     /// <summary>
+    ///_IPttSessionEvents_OnFileReceivedEventHandler
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void _IPttSessionEvents_OnFileReceivedEventHandler([In, MarshalAs(UnmanagedType.Interface)] PttContact aFrom, [In, MarshalAs(UnmanagedType.BStr)] string aTimeStamp, [In, MarshalAs(UnmanagedType.BStr)] string aName, [In] System.Array aArray, [In] int aCoding, [In, MarshalAs(UnmanagedType.BStr)] string aMimeType);
+
+    /// <summary>
     ///_IPttSessionEvents_OnGetConfAttachmentEventHandler
     /// </summary>
     [ComVisible(false)]
@@ -251,6 +287,12 @@ namespace SPttComLib
     /// </summary>
     [ComVisible(false)]
     public delegate void _IPttSessionEvents_OnMyStatusChangedExEventHandler(bool aIsPowerUser);
+
+    /// <summary>
+    ///_IPttSessionEvents_OnPictureReceivedEventHandler
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void _IPttSessionEvents_OnPictureReceivedEventHandler([In, MarshalAs(UnmanagedType.Interface)] PttContact aFrom, [In, MarshalAs(UnmanagedType.BStr)] string aTimeStamp, [In, MarshalAs(UnmanagedType.BStr)] string aName, [In] System.Array aArray, [In] int aCoding);
 
     /// <summary>
     ///_IPttSessionEvents_OnRecoveryEventHandler

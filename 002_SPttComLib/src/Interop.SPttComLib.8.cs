@@ -105,6 +105,11 @@ namespace SPttComLib
         eRemovedItemsLCT = 3,
         
         eUpdatedItemsLCT = 4,
+        
+        /// <summary>
+        /// Named as the client names it; no member above means it.
+        /// </summary>
+        eCHANGE_TYPE_IN_CALL_ITEMS_STATUS_CHANGE = 5,
     }
     
     [System.Runtime.InteropServices.GuidAttribute("02DB4A27-0FF1-43F5-A903-668312B1B58A")]
@@ -239,6 +244,12 @@ namespace SPttComLib
     
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _IPttComEvents_OnRecentItemDeletedEventHandler([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.ComAliasNameAttribute("SPttComLib.EDeleteRecentItemCnfResult")] EDeleteRecentItemCnfResult aResult, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.ComAliasNameAttribute("SPttComLib.EDeleteRecentItemCnfCausality")] EDeleteRecentItemCnfCausality aCause);
+    
+    /// <summary>
+    /// Raised by PttCom.OnInviteToConference when another user invites to a call or conference.
+    /// </summary>
+    [System.Runtime.InteropServices.ComVisibleAttribute(false)]
+    public delegate void _IPttComEvents_OnInviteToConferenceEventHandler([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(UnmanagedType.Interface)] PttSession aSession, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.ComAliasNameAttribute("SPttComLib.EInviteType")] EInviteType aInviteType, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(UnmanagedType.Interface)] PttContact aOriginator, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(UnmanagedType.BStr)] string aSessionName);
     
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _IPttComEvents_OnRecentListEventHandler([System.Runtime.InteropServices.InAttribute()] bool isFromServer, [System.Runtime.InteropServices.InAttribute()] ref System.Array aRecentList);

@@ -1577,12 +1577,11 @@ namespace SPttComLib {
         }
 
         /// <summary>
-        /// Runs Finalize directly and then suppresses the GC's own finalizer call, so the same
-        /// teardown does not run a second time.
+        /// Suppresses the GC's finalizer call. The class declares no finalizer, so no teardown runs
+        /// here: sinks still advised stay advised.
         /// </summary>
         public void Dispose()
         {
-            Finalize();
             GC.SuppressFinalize(this);
         }
     }

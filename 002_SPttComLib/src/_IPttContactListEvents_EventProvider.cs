@@ -131,7 +131,6 @@ namespace SPttComLib
         
         public void Dispose()
         {
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }

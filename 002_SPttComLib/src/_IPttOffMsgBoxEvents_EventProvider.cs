@@ -31,9 +31,7 @@ namespace SPttComLib
 
 		public void Dispose()
 		{
-			// Cleanup lives in Finalize; suppressing finalization afterwards keeps it from running
-			// again on the finalizer thread.
-			this.Finalize( );
+			// The class declares no finalizer, so only finalization is suppressed here.
 			GC.SuppressFinalize( this );
 
 		}	// Dispose

@@ -61,12 +61,10 @@ namespace SPttComLib
         }
         
         /// <summary>
-        /// Runs the finalization logic directly, then suppresses the finalizer so it does not run a
-        /// second time.
+        /// Suppresses the finalizer; the class declares none, so no teardown runs here.
         /// </summary>
         public void Dispose()
         {
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }

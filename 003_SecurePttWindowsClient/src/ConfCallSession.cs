@@ -61,28 +61,28 @@ namespace SecurePttWindowsClient
             }
             switch (callState)
             {
-                case ECallState.eConnecting:
-                    Gui.ChangeFormView(ConfCallForm.FormViews.OutgoingBuilding, EHangupReason.eHangupReason_NotAvailable);
+                case ECallState.eOutgoingBuildingCallState:
+                    Gui.ChangeFormView(ConfCallForm.FormViews.OutgoingBuilding, EHangupReason.eUnknownHR);
                     break;
-                case ECallState.eRinging:
-                    Gui.ChangeFormView(ConfCallForm.FormViews.OutgoingRinging, EHangupReason.eHangupReason_NotAvailable);
+                case ECallState.eOutgoingRingingCallState:
+                    Gui.ChangeFormView(ConfCallForm.FormViews.OutgoingRinging, EHangupReason.eUnknownHR);
                     break;
-                case ECallState.eSecuring:
-                    Gui.ChangeFormView(ConfCallForm.FormViews.OutgoingSecuring, EHangupReason.eHangupReason_NotAvailable);
+                case ECallState.eOutgoingSecuringCallState:
+                    Gui.ChangeFormView(ConfCallForm.FormViews.OutgoingSecuring, EHangupReason.eUnknownHR);
                     break;
-                case ECallState.eIncoming:
+                case ECallState.eIncommingRingingCallState:
                     // Counts sessions that already have a call in progress, reading 0 when there
                     // are none. With 0 the normal incoming view is shown, with 1 the second-call
                     // ringing view.
                     int count = SessionFactory.Sessions.Count == 0 ? 0 : SessionFactory.Sessions.GetSessionsWithCallInProgress().Length;
                     if (count == 0)
                     {
-                        Gui.ChangeFormView(ConfCallForm.FormViews.IncommingRinging, EHangupReason.eHangupReason_NotAvailable);
+                        Gui.ChangeFormView(ConfCallForm.FormViews.IncommingRinging, EHangupReason.eUnknownHR);
                     }
                     else if (count == 1)
                     {
                         Gui.ChangeFormView(ConfCallForm.FormViews.IncommingSecondRinging,
-                            EHangupReason.eHangupReason_NotAvailable);
+                            EHangupReason.eUnknownHR);
                     }
                     else if (count == 2)
                     {
@@ -94,16 +94,16 @@ namespace SecurePttWindowsClient
                     }
                     break;
 
-                case ECallState.eSecuring_Incoming:
-                    Gui.ChangeFormView(ConfCallForm.FormViews.IncommingSecuring, EHangupReason.eHangupReason_NotAvailable);
+                case ECallState.eIncommingSecuringCallState:
+                    Gui.ChangeFormView(ConfCallForm.FormViews.IncommingSecuring, EHangupReason.eUnknownHR);
                     break;
-                case ECallState.eConnected:
-                    Gui.ChangeFormView(ConfCallForm.FormViews.InCall, EHangupReason.eHangupReason_NotAvailable);
+                case ECallState.eInCallCallState:
+                    Gui.ChangeFormView(ConfCallForm.FormViews.InCall, EHangupReason.eUnknownHR);
                     break;
-                case ECallState.eOnHold:
-                    Gui.ChangeFormView(ConfCallForm.FormViews.OnHold, EHangupReason.eHangupReason_NotAvailable);
+                case ECallState.eOnHoldCallState:
+                    Gui.ChangeFormView(ConfCallForm.FormViews.OnHold, EHangupReason.eUnknownHR);
                     break;
-                case ECallState.eIdle:
+                case ECallState.eNotInCallCallState:
                     // Only the idle state passes the hangup reason through to the form. Every
                     // other state uses the not-available value.
                     Gui.ChangeFormView(ConfCallForm.FormViews.NotInCall, hangupReason);

@@ -160,7 +160,7 @@ namespace SecurePttWindowsClient
             List<Session> sessionsWithCallInProgress = new List<Session>();
             foreach (Session investor in _sessions)
             {
-                if (investor.CallState == ECallState.CALL_IN_PROGRESS)
+                if (investor.CallState == ECallState.eInCallCallState)
                 {
                     sessionsWithCallInProgress.Add(investor);
                 } 

@@ -40,14 +40,14 @@ namespace SecurePttWindowsClient
             // Reparsed even when disabled, so the lists follow whatever parameters are stored.
             switch (feature)
             {
-                case EControlType.EControlTypeChangePresence:
+                case EControlType.eSetPresenceStatusPermitted:
                     {
-                        SupportedPresenceStates = FeaturesListIntParams(EControlType.EControlTypeChangePresence);
+                        SupportedPresenceStates = FeaturesListIntParams(EControlType.eSetPresenceStatusPermitted);
                     } break;
-                case EControlType.EControlTypeMessageLifespan:
+                case EControlType.eLifespanValuesPermitted:
                     {
                         int defaultIndex;
-                        SupportedLifespanStrings = FeaturesListStringParams(EControlType.EControlTypeMessageLifespan, out defaultIndex);
+                        SupportedLifespanStrings = FeaturesListStringParams(EControlType.eLifespanValuesPermitted, out defaultIndex);
                         DefaultLifespanIndex = defaultIndex;
                     } break;
             }

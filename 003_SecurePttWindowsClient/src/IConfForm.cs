@@ -7,7 +7,7 @@ using Utils;
 namespace SecurePttWindowsClient
 {
     /// <summary>
-    /// CloseForm passes 0 when no delay is given, and ChangeFormView passes EHangupReason.Unknown
+    /// CloseForm passes 0 when no delay is given, and ChangeFormView passes EHangupReason.eUnknownHR
     /// when no reason is given.
     /// </summary>
     public interface IConfForm
@@ -25,6 +25,6 @@ namespace SecurePttWindowsClient
         void AddUpdateSessionListItems(PttContact[] contacts);
         void RemoveSessionListItems(PttContact[] contacts);
         void UpdateContactsChanged(GroupableList.Item ContactItem);
-        void ChangeFormView(ConfCallForm.FormViews formView, SPttComLib.EHangupReason hangupReason = EHangupReason.Unknown);
+        void ChangeFormView(ConfCallForm.FormViews formView, SPttComLib.EHangupReason hangupReason = EHangupReason.eUnknownHR);
     }
 }

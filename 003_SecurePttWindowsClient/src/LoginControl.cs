@@ -350,7 +350,7 @@ namespace SecurePttWindowsClient
                     uxServerAdress.Enabled = false;
                     _pttCore.GetAddressFromCard();
                 }
-                else if (aCardStatus == ECardStatus.eCardInserted)
+                else if (aCardStatus == ECardStatus.eCardStatusInserted)
                 {
                     uxButtonConnect.Enabled = false;
                     uxUserName.Enabled = false;
@@ -358,7 +358,7 @@ namespace SecurePttWindowsClient
                     _pttCore.GetAddressFromCard();
                     UpdateLoginProfiles();
                 }
-                else if (aCardStatus == ECardStatus.eCardRemoved)
+                else if (aCardStatus == ECardStatus.eCardStatusRemoved)
                 {
                     uxUserName.Enabled = true;
                     uxServerAdress.Enabled = true;
@@ -369,7 +369,7 @@ namespace SecurePttWindowsClient
                     // sessions continue.
                     if (_loginState != ELoginState.NotConnected)
                     {
-                        if ( (_loginType == ELoginType.LoginByPIN) || (OffMsgManager.Instance.UsedToken == EOffMsgsTokenType.eOffMsgSmartCard))
+                        if ( (_loginType == ELoginType.LoginByPIN) || (OffMsgManager.Instance.UsedToken == EOffMsgsTokenType.eHwOffMsgTokenType))
                         {
                             _pttCore.CancelLogin();
                             DisconnectFromServer();
@@ -385,7 +385,7 @@ namespace SecurePttWindowsClient
             log.Info("OnGetAddress event received.");
             log.DebugFormat("OnGetAddress event received.");
 
-            if (result == EGetAddressCnfResult.eSuccess)
+            if (result == EGetAddressCnfResult.eGetAddressOk)
             {
                 IsCardInserted = true;
                 uxUserName.Enabled = false;
@@ -422,7 +422,7 @@ namespace SecurePttWindowsClient
         {
             log.Info("OnLoginProtocolCompleted event received.");
             log.DebugFormat("OnLoginProtocolCompleted event received.");
-            if (result == ELoginProtocolResult.eSuccess)
+            if (result == ELoginProtocolResult.eOkLPR)
             {
                 log.DebugFormat("Nick: {0}", nick);
                 _nickName = nick;
@@ -442,32 +442,32 @@ namespace SecurePttWindowsClient
             switch (cause)
             {
                 // A refusal for lack of access goes back to the login page without a message.
-                case ELoginProtocolCausality.eNoAccess:
+                case ELoginProtocolCausality.eNotAlowedLPC:
                     LoginState = ELoginState.NotConnected;
                     return;
-                case ELoginProtocolCausality.eTmpBlocked:
+                case ELoginProtocolCausality.eLockedLPC:
                     text = Resources.LoginFailed_UserIsTemporaryBlocked;
                     break;
-                case ELoginProtocolCausality.eServerConnectionClosed:
+                case ELoginProtocolCausality.eSipDisconnectedLPC:
                     text = Resources.LoginFailed_ServerConnectionClosed;
                     break;
-                case ELoginProtocolCausality.eInvalidLoginCredentials:
+                case ELoginProtocolCausality.eWrongCredentialsLPC:
                     text = Resources.LoginFailed_WrongUserCredentials;
                     break;
-                case ELoginProtocolCausality.eInvalidCert:
+                case ELoginProtocolCausality.eInvalidServerCertLPC:
                     text = Resources.LoginFailed_InvalidServerCertificate;
                     break;
-                case ELoginProtocolCausality.eExpired:
+                case ELoginProtocolCausality.eLoginTimeoutExpiredLPC:
 
                     text = Resources.LoginFailed_TimeoutExpired;
                     break;
-                case ELoginProtocolCausality.eClientAccTrialExpired:
+                case ELoginProtocolCausality.eTrialExpiredLPC:
                     text = Resources.LoginFailed_TrialExpired;
                     break;
-                case ELoginProtocolCausality.eClientAccNotValidYet:
+                case ELoginProtocolCausality.eNotValidYetLPC:
                     text = Resources.LoginFailed_NotValidYet;
                     break;
-                case ELoginProtocolCausality.eClientAppOldVersion:
+                case ELoginProtocolCausality.eUnsupportedProtocolVersionLPC:
 
                     string serverTime, serverVersion, cientUpdateUrl;
                     ParseInstalationLinkXml(newInstalationLinkXml, out serverTime, out serverVersion, out cientUpdateUrl);
@@ -497,30 +497,30 @@ namespace SecurePttWindowsClient
                     }
 
                     break;
-                case ELoginProtocolCausality.eInvalidLoginMethod:
+                case ELoginProtocolCausality.eUnknownLoginMethodLPC:
                     text = Resources.LoginFailed_UnsupportedLoginMethod;
                     break;
-                case ELoginProtocolCausality.eUserLockedByOperator:
+                case ELoginProtocolCausality.eLoginResultLockedByOperatorLPC:
                     text = Resources.LoginFailed_UserLockedByOperator;
                     break;
-                case ELoginProtocolCausality.eUnknownServerCertificate:
+                case ELoginProtocolCausality.eLoginResultCertificateServerLPC:
                     text = Resources.LoginFailed_UnknownServerCertificate;
                     break;
-                case ELoginProtocolCausality.eWrongLoginNameOrPassword:
+                case ELoginProtocolCausality.eLoginResultBadUserNameOrPasswordLPC:
                     text = Resources.LoginFailed_WrongLoginNameOrPassword;
                     break;
-                case ELoginProtocolCausality.eUnknownUserCertificate:
+                case ELoginProtocolCausality.eLoginResultBadUserCertificateLPC:
                     text = Resources.LoginFailed_UnknownUserCertificate;
                     break;
                 // A locked card shows its own message and then opens the unlock dialog, so it
                 // returns before the common message at the end.
-                case ELoginProtocolCausality.eCardLocked:
+                case ELoginProtocolCausality.eAppErrCardLockLPC:
                     text = Resources.LoginFailed + Resources.ChangePIN_CardIsLocked;
                     MsgBox.Show(MainForm.Instance, text, ApplicationName, MsgBox.Buttons.OK, MsgBox.Icon.Exclamation);
                     LoginState = ELoginState.NotConnected;
                     UnlockCard();
                     return;
-                case ELoginProtocolCausality.eCardError:
+                case ELoginProtocolCausality.eAppErrCardErrorLPC:
                     text = Resources.LoginFailed + Resources.ChangePIN_CardError;
                     break;
                 default:
@@ -606,17 +606,17 @@ namespace SecurePttWindowsClient
             string text;
             switch (deregisterReason)
             {
-                case EDeregisterByServerReqReason.eByOperator:
+                case EDeregisterByServerReqReason.eDeregisterByOperatorDBSRR:
                     text = Resources.Disconnected_ByOperator + Environment.NewLine + reasonText;
                     break;
-                case EDeregisterByServerReqReason.eAnotherLocations:
+                case EDeregisterByServerReqReason.eNewRegistrationFromDifferentLocationDBSRR:
                     text = Resources.Disconnected_ConnectFromAnotherLocation;
                     break;
-                case EDeregisterByServerReqReason.eUserLimitExceeded:
+                case EDeregisterByServerReqReason.eRegisteredUserLimitReachedDBSRR:
                 case EDeregisterByServerReqReason.eConnectionLimitReached:
                     text = Resources.Disconnected_UserLimitReached;
                     break;
-                case EDeregisterByServerReqReason.eTrialExpired:
+                case EDeregisterByServerReqReason.eTrialExpiredDBSRR:
                     text = Resources.Disconnected_TrialExpired;
                     break;
                 case EDeregisterByServerReqReason.eLockedByAnotherOperator:
@@ -638,15 +638,15 @@ namespace SecurePttWindowsClient
             log.DebugFormat("OnConnectionStateChanged. state: {0} pttAddr: {1} nick: {2}", connectionState, pttAddr, nick);
             switch (connectionState)
             {
-                case SPttComLib.EConnectionState.eDeregister:
+                case SPttComLib.EConnectionState.eDisconnectedCS:
                     log.Debug("Disconnected");                    
                     LoginState = LoginControl.ELoginState.NotConnected;                    
                     break;                              
-                case SPttComLib.EConnectionState.eReconnectStartingWithResubscribe:
-                case SPttComLib.EConnectionState.eReconnectStarting:
+                case SPttComLib.EConnectionState.eStartingLongReconnectCS:
+                case SPttComLib.EConnectionState.eStartingShortReconnectCS:
                     // A reconnect with resubscribe starts a full subscribe first and then shares
                     // the common reconnect steps below.
-                    if (connectionState == SPttComLib.EConnectionState.eReconnectStartingWithResubscribe)
+                    if (connectionState == SPttComLib.EConnectionState.eStartingLongReconnectCS)
                         MainForm.Instance.SubscribeToServer(MainForm.SubscribeType.Full);
                     log.Debug("StartinReconnect");                    
                     // The address and port are rebuilt as "addr:port" so the progress page can
@@ -655,7 +655,7 @@ namespace SecurePttWindowsClient
                     IncrementReconnectCounter();
                     LoginState = LoginControl.ELoginState.Reconnecting;                    
                     break;                
-                case SPttComLib.EConnectionState.eReconnectUnableToConnect:
+                case SPttComLib.EConnectionState.eReconnectUnableToConnectCS:
                     log.Debug("eReconnectUnableToConnect");
                     // The counter goes up on each eReconnectStarting notification and is reset
                     // only on login, on reconnect or when the user agrees to keep trying. After 50
@@ -678,17 +678,17 @@ namespace SecurePttWindowsClient
                     StartReconnectTimer(ReconectIntervalInSeconds);
                     LoginState = LoginControl.ELoginState.UnableToReconnect;                    
                     break;
-                case SPttComLib.EConnectionState.eReconnectConnected:
+                case SPttComLib.EConnectionState.eReconnectConnectedCS:
                     log.Debug("eReconnectConnected");
                     _nickName = nick;
                     switch (loginMethodType)
                     {
-                        case SPttComLib.ELoginMethodType.ePassword:
+                        case SPttComLib.ELoginMethodType.ePasswordLMT:
                             _loginType = ELoginType.LoginByPassword;
                             break;
                         // Every login method except password and unknown is treated as a card PIN
                         // login. This matters because card removal ends PIN sessions.
-                        case SPttComLib.ELoginMethodType.eUnknown:
+                        case SPttComLib.ELoginMethodType.eUnknownLMT:
                             _loginType = ELoginType.Unknown;
                             break;
                         default:
@@ -697,10 +697,10 @@ namespace SecurePttWindowsClient
                     }
                     LoginState = ELoginState.Reconnected;
                     break;                
-                case SPttComLib.EConnectionState.eLoginServiceGettingContacts:
+                case SPttComLib.EConnectionState.eGettingContactsCS:
                     log.Debug("eLoginServiceGettingContacts");
                     break;
-                case SPttComLib.EConnectionState.eServerNotReachable:
+                case SPttComLib.EConnectionState.eServerNotReachableCS:
                     log.Debug("eServerNotReachable");
                     LoginState = ELoginState.NotConnected;
                     MsgBox.Show(MainForm.Instance, Resources.ServerIsNotReachable, ApplicationName, MsgBox.Buttons.OK, MsgBox.Icon.Exclamation);
@@ -781,7 +781,7 @@ namespace SecurePttWindowsClient
         {
             log.Info("OnLoginProtocolUserAcceptCertWithPinInd event received.");
             log.DebugFormat("OnLoginProtocolUserAcceptCertWithPinInd event received.");
-            if (cause == EUserAcceptCertWithPinIndCause.eWrongPin)
+            if (cause == EUserAcceptCertWithPinIndCause.eBadPinUACWPC)
             {                
                 string text = Resources.ChangePIN_WrongPIN;
                 MsgBox.Show(MainForm.Instance, text, ApplicationName, MsgBox.Buttons.OK, MsgBox.Icon.Exclamation);
@@ -1081,7 +1081,7 @@ namespace SecurePttWindowsClient
         {
             try
             {                                
-                _pttCore.InitializeServices(EAnswerFlags.eAPAgreeAll, TokenPath, AppVersion, PlatformType,
+                _pttCore.InitializeServices(EAnswerFlags.eAFAutoAnswer, TokenPath, AppVersion, PlatformType,
                      PcDataInfo.PcIdentityHash, PcDataInfo.ModelID, PcDataInfo.SystemID);
                 return true;
             }

@@ -168,7 +168,7 @@ namespace SecurePttWindowsClient
             this.OffMsgManager.Cursor = System.Windows.Forms.Cursors.Hand;
             this.OffMsgManager.ForeColor = System.Drawing.Color.White;
             this.OffMsgManager.Name = "OffMsgManager";
-            this.OffMsgManager.UsedToken = SPttComLib.EOffMsgsTokenType.None;
+            this.OffMsgManager.UsedToken = SPttComLib.EOffMsgsTokenType.eUnknownOffMsgsTokenType;
             // 
             // uxSetMyStatusButton
             // 

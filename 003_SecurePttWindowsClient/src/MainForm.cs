@@ -194,7 +194,7 @@ namespace SecurePttWindowsClient
                 // The change-password and change-PIN menu items depend on both the online state
                 // and the login method. They are recomputed on every state change.
                 changePasswordToolStripMenuItem.Visible = _isUserOnline && (LoginControl.LoginType == LoginControl.ELoginType.LoginByPassword);
-                changePINToolStripMenuItem.Visible = _isUserOnline && ((LoginControl.LoginType == LoginControl.ELoginType.LoginByPIN) || ((SecurePttWindowsClient.OffMsgManager.Instance.UsedToken == EOffMsgsTokenType.Card))) ;
+                changePINToolStripMenuItem.Visible = _isUserOnline && ((LoginControl.LoginType == LoginControl.ELoginType.LoginByPIN) || ((SecurePttWindowsClient.OffMsgManager.Instance.UsedToken == EOffMsgsTokenType.eHwOffMsgTokenType))) ;
                 uxMyStatusMenuItem.Enabled = _isUserOnline;
                 userActivityTimer.Enabled = _isUserOnline;
                 uxSignOutToolStripMenuItem.Visible = _isUserOnline;                 
@@ -335,7 +335,7 @@ namespace SecurePttWindowsClient
 
             // The server reporting Away is not adopted as is. The status saved before inactivity
             // is restored and re-sent to the server instead.
-            if (presenceStatus == EPresenceStatusTypes.PresenceStatusAway)
+            if (presenceStatus == EPresenceStatusTypes.eAwayPST)
             {
                 SetMyPresenceStatus((EPresenceStatusTypes)Properties.Settings.Default.PresenceStatusBeforeInactivity, true);
                 return;
@@ -723,7 +723,7 @@ namespace SecurePttWindowsClient
             switch (subscribeType)
             {
                 case SubscribeType.Full:
-                    ask_items = ESubscribeType.OwnProfile | ESubscribeType.ContactList;
+                    ask_items = ESubscribeType.eContactListStatusChangeST | ESubscribeType.eContactListChangeST;
                     break;
                 case SubscribeType.NoContactList:
                     break;
@@ -737,19 +737,19 @@ namespace SecurePttWindowsClient
             StringBuilder s = new StringBuilder();
             // Each cause flag adds one letter to the menu label. For example, Offline together
             // with KeepAlive gives "Subscribed P S".
-            if (askBckgMode.HasFlag(EBckgModeNtfCausality.Offline))
+            if (askBckgMode.HasFlag(EBckgModeNtfCausality.ePttServiceInProgressBMNC))
             {
                 s.Append(" P");
             }
-            if (askBckgMode.HasFlag(EBckgModeNtfCausality.KeepAlive))
+            if (askBckgMode.HasFlag(EBckgModeNtfCausality.eSendingMsgInProgressBMNC))
             {
                 s.Append(" S");
             }
-            if (askBckgMode.HasFlag(EBckgModeNtfCausality.OfflineDisabled))
+            if (askBckgMode.HasFlag(EBckgModeNtfCausality.eUploadFileInProgressBMNC))
             {
                 s.Append(" U");
             }
-            if (askBckgMode.HasFlag(EBckgModeNtfCausality.KeepAliveDisabled))
+            if (askBckgMode.HasFlag(EBckgModeNtfCausality.eDownldFileInProgressBMNC))
             {
                 s.Append(" D");
             }
@@ -771,7 +771,7 @@ namespace SecurePttWindowsClient
 
         private void OnBckgModeNtf(EBckgModeNtfResult result, EBckgModeNtfCausality causality)
         {
-            ShowBckgMode(result != EBckgModeNtfResult.Negative, causality);
+            ShowBckgMode(result != EBckgModeNtfResult.eNotCompletedBMNR, causality);
         }
 
 
@@ -1160,13 +1160,13 @@ namespace SecurePttWindowsClient
 
         private void ApplySuportedFeatures()
         {
-            bool visibleInvite = Features.HasSupportedFeature(EControlType.MultipartyConference) ||
-                                 Features.HasSupportedFeature(EControlType.Intercom);
+            bool visibleInvite = Features.HasSupportedFeature(EControlType.eConfVoicePermitted) ||
+                                 Features.HasSupportedFeature(EControlType.eCallPermitted);
             uxConferenceCallMenuItem.Visible = visibleInvite;
             inviteGroupToolStripMenuItem.Visible = visibleInvite;
             toolStripSeparator2.Visible = visibleInvite;
 
-            bool visibleCall = Features.HasSupportedFeature(EControlType.Intercom);
+            bool visibleCall = Features.HasSupportedFeature(EControlType.eCallPermitted);
             uxCallMenuItem.Visible = visibleCall;
 
             ApplyMyPresenceStatusFeatures();
@@ -1174,26 +1174,26 @@ namespace SecurePttWindowsClient
 
         public void ApplyMyPresenceStatusFeatures()
         {
-            presenceOnlineMenuItem.Visible = Features.HasSupportedPresenceState(EPresenceStatusTypes.PresenceStatusOnline);
-            presenceAwayMenuItem.Visible = Features.HasSupportedPresenceState(EPresenceStatusTypes.PresenceStatusAway);
-            presenceDoNotDisturbMenuItem.Visible = Features.HasSupportedPresenceState(EPresenceStatusTypes.PresenceStatusDoNotDisturb);
-            presenceInvisibleMenuItem.Visible = Features.HasSupportedPresenceState(EPresenceStatusTypes.PresenceStatusInvisible);
+            presenceOnlineMenuItem.Visible = Features.HasSupportedPresenceState(EPresenceStatusTypes.eOnlinePST);
+            presenceAwayMenuItem.Visible = Features.HasSupportedPresenceState(EPresenceStatusTypes.eAwayPST);
+            presenceDoNotDisturbMenuItem.Visible = Features.HasSupportedPresenceState(EPresenceStatusTypes.eDontDisturbPST);
+            presenceInvisibleMenuItem.Visible = Features.HasSupportedPresenceState(EPresenceStatusTypes.eInvisiblePST);
 
-            presencePersonalSettingsMenuItem.Visible = Features.HasSupportedPresenceState(EPresenceStatusTypes.PresenceStatusAway);
-            presenceSeparatorMenuItem.Visible = Features.HasSupportedPresenceState(EPresenceStatusTypes.PresenceStatusAway);
+            presencePersonalSettingsMenuItem.Visible = Features.HasSupportedPresenceState(EPresenceStatusTypes.eAwayPST);
+            presenceSeparatorMenuItem.Visible = Features.HasSupportedPresenceState(EPresenceStatusTypes.eAwayPST);
         }
 
         public void ApplyOfflineMessageFeatures(bool Enabled) 
         {
-            var canSendOffMsg = Features.HasSupportedFeature(EControlType.OfflineMessage) && Enabled;
+            var canSendOffMsg = Features.HasSupportedFeature(EControlType.eOffMsgPermitted) && Enabled;
             
             uxSendMessageMenuItem.Visible = canSendOffMsg;
             OffMsgManager.Visible = canSendOffMsg;
             OffMsgManager.Enabled = canSendOffMsg;
             uxHideMsgContentMenuItem.Visible = canSendOffMsg;
 
-            userTokenToolStripMenuItem.Visible = SecurePttWindowsClient.OffMsgManager.Instance.UsedToken == EOffMsgsTokenType.UserToken;
-            changePINToolStripMenuItem.Visible = SecurePttWindowsClient.OffMsgManager.Instance.UsedToken == EOffMsgsTokenType.Card;
+            userTokenToolStripMenuItem.Visible = SecurePttWindowsClient.OffMsgManager.Instance.UsedToken == EOffMsgsTokenType.eSwOffMsgTokenType;
+            changePINToolStripMenuItem.Visible = SecurePttWindowsClient.OffMsgManager.Instance.UsedToken == EOffMsgsTokenType.eHwOffMsgTokenType;
         }
 
         #endregion
@@ -1233,7 +1233,7 @@ namespace SecurePttWindowsClient
             }
             // Every session is created as Intercom whatever inviteType says. The conference name
             // is empty unless the dialog supplied one.
-            SessionFactory.GetSession(String.Empty, null).InviteUsers(EInviteType.Intercom, contactCollection, conferenceName);
+            SessionFactory.GetSession(String.Empty, null).InviteUsers(EInviteType.eNewCall, contactCollection, conferenceName);
         }
 
         #region Tray Icon
@@ -1407,7 +1407,7 @@ namespace SecurePttWindowsClient
             if (uxContactList.SelectedItems.Length != 0)
             {
                 bool showConfirmInviteDialog = (uxContactList.SelectedItems.Length > 1);
-                CreateNewSession(EInviteType.Intercom, uxContactList.SelectedItems, showConfirmInviteDialog);
+                CreateNewSession(EInviteType.eNewCall, uxContactList.SelectedItems, showConfirmInviteDialog);
                 uxContactList.DeselectAll(true);
             }
         }
@@ -1451,7 +1451,7 @@ namespace SecurePttWindowsClient
 
         private void inviteGroupToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if ( !(Features.HasSupportedFeature(EControlType.MultipartyConference) || Features.HasSupportedFeature(EControlType.Intercom)))
+            if ( !(Features.HasSupportedFeature(EControlType.eConfVoicePermitted) || Features.HasSupportedFeature(EControlType.eCallPermitted)))
                 return; // Further processing is not applicable because only offline messaging features are available.
 
 
@@ -1466,7 +1466,7 @@ namespace SecurePttWindowsClient
             {
                 // The confirmation dialog depends on the contact selection, not on the group size.
                 bool showConfirmInviteDialog = (uxContactList.SelectedItems.Length > 1);
-                CreateNewSession(EInviteType.Intercom, GroupContactCollection, showConfirmInviteDialog);
+                CreateNewSession(EInviteType.eNewCall, GroupContactCollection, showConfirmInviteDialog);
             }
         }
 
@@ -1573,7 +1573,7 @@ namespace SecurePttWindowsClient
             InvitePosibility posibility = CheckInvitePosibility(item.participantAddr);
             var session = SessionFactory.Sessions.GetSessionById(item.sessionId);
 
-            if (item.sessionType != ESessionType.Conference)
+            if (item.sessionType != ESessionType.eConferenceST)
             {
                 detail.UserPttAddr = item.participantAddr;
                 detail.StatusIconKey = posibility.node != null ? ((ContactIcon)posibility.node.ImageIndex1).ToString() : ContactIcon.OnlineUN.ToString();
@@ -1643,9 +1643,9 @@ namespace SecurePttWindowsClient
         {
             var posibility = new InvitePosibility();
 
-            posibility.featureCall = Features.HasSupportedFeature(EControlType.Intercom);
-            posibility.featureConference = Features.HasSupportedFeature(EControlType.Intercom) && Features.HasSupportedFeature(EControlType.MultipartyConference);
-            posibility.featureMessage = Features.HasSupportedFeature(EControlType.OfflineMessage);
+            posibility.featureCall = Features.HasSupportedFeature(EControlType.eCallPermitted);
+            posibility.featureConference = Features.HasSupportedFeature(EControlType.eCallPermitted) && Features.HasSupportedFeature(EControlType.eConfVoicePermitted);
+            posibility.featureMessage = Features.HasSupportedFeature(EControlType.eOffMsgPermitted);
 
             int selectedCount = string.IsNullOrEmpty(pttAddress) ? uxContactList.SelectedItems.Length : 1;
 
@@ -1664,7 +1664,7 @@ namespace SecurePttWindowsClient
 
             posibility.canCall = posibility.featureCall && selectedCount == 1 && IsActiveAudioSupported && soundDevice.IsAudioDevicePresent;
             posibility.canConference = posibility.featureConference && selectedCount > 1 && IsActiveAudioSupported && soundDevice.IsAudioDevicePresent;
-            posibility.canMessage = posibility.featureMessage && SecurePttWindowsClient.OffMsgManager.Instance.UsedToken != EOffMsgsTokenType.None;
+            posibility.canMessage = posibility.featureMessage && SecurePttWindowsClient.OffMsgManager.Instance.UsedToken != EOffMsgsTokenType.eUnknownOffMsgsTokenType;
 
             // The Call and Conference items are exclusive, so one selection shows exactly one of
             // them.
@@ -1688,25 +1688,25 @@ namespace SecurePttWindowsClient
             item.Text = contactItem.Nick;
             // ImageIndex3 is 1 for a contact in a session. This selects the in-call image in
             // imageListContactStatus.
-            item.ImageIndex3 = contactItem.SessionStatus.HasFlag(EUserSessionStatusTypes.InSession) ? 1 : 0;
+            item.ImageIndex3 = contactItem.SessionStatus.HasFlag(EUserSessionStatusTypes.eInSession) ? 1 : 0;
             // Online contacts sort first (0). Everyone else gets 1.
-            item.SortIndex1 = contactItem.ConnectionStatus == EConnectionStatusTypes.ConnectionStatusOnline ? 0 : 1;
-            item.IsReady = contactItem.ConnectionStatus == EConnectionStatusTypes.ConnectionStatusOnline ||
-                            contactItem.ContactType == EPttContactType.Group || contactItem.ContactType == EPttContactType.Chat;
+            item.SortIndex1 = contactItem.ConnectionStatus == EConnectionStatusTypes.eOnline ? 0 : 1;
+            item.IsReady = contactItem.ConnectionStatus == EConnectionStatusTypes.eOnline ||
+                            contactItem.ContactType == EPttContactType.ePttGroup || contactItem.ContactType == EPttContactType.ePttChatRoom;
             item.Tag = new PTTuser(contactItem);
             item.ToolTipText = contactItem.PttAddr;
 
             switch (contactItem.ContactType)
             {
-                case EPttContactType.Group:
-                case EPttContactType.Chat:
+                case EPttContactType.ePttGroup:
+                case EPttContactType.ePttChatRoom:
                     {
                         item.ImageIndex1 = (int)ContactIcon.Group;
                         break;
                     }
-                case EPttContactType.UnidirectionalContact:
+                case EPttContactType.ePttUser:
                     {
-                        if (contactItem.ConnectionStatus == EConnectionStatusTypes.ConnectionStatusOffline)
+                        if (contactItem.ConnectionStatus == EConnectionStatusTypes.eOffline)
                         {
                             item.ImageIndex1 = (int)ContactIcon.Offline;
                         }
@@ -1714,17 +1714,17 @@ namespace SecurePttWindowsClient
                         {
                             switch (contactItem.ClientType)
                             {
-                                case EClientType.Windows:
+                                case EClientType.eCtWin32:
                                     switch (contactItem.PresenceStatus)
                                     {
-                                        case EPresenceStatusTypes.PresenceStatusAway:
+                                        case EPresenceStatusTypes.eAwayPST:
                                             item.ImageIndex1 =  (int)ContactIcon.AwayPC;
                                             break;
-                                        case EPresenceStatusTypes.PresenceStatusDoNotDisturb:
+                                        case EPresenceStatusTypes.eDontDisturbPST:
                                             item.ImageIndex1 = (int)ContactIcon.BusyPC;
                                             break;
                                         // An invisible contact is drawn with the offline icon.
-                                        case EPresenceStatusTypes.PresenceStatusInvisible:
+                                        case EPresenceStatusTypes.eInvisiblePST:
                                             item.ImageIndex1 = (int)ContactIcon.Offline;
                                             break;
                                         default: // PresenceStatusOnline
@@ -1732,20 +1732,20 @@ namespace SecurePttWindowsClient
                                             break;
                                     }
                                     break;
-                                case EClientType.iOS:
-                                case EClientType.WindowsPhone:
-                                case EClientType.Android:
+                                case EClientType.eCtiPhone:
+                                case EClientType.eCtWindowsMobile:
+                                case EClientType.eCtAndroid:
                                 case EClientType.Psp:
                                 case EClientType.Other:
                                     switch (contactItem.PresenceStatus)
                                     {
-                                        case EPresenceStatusTypes.PresenceStatusAway:
+                                        case EPresenceStatusTypes.eAwayPST:
                                             item.ImageIndex1 = (int)ContactIcon.AwayMP;
                                             break;
-                                        case EPresenceStatusTypes.PresenceStatusDoNotDisturb:
+                                        case EPresenceStatusTypes.eDontDisturbPST:
                                             item.ImageIndex1 = (int)ContactIcon.BusyMP;
                                             break;
-                                        case EPresenceStatusTypes.PresenceStatusInvisible:
+                                        case EPresenceStatusTypes.eInvisiblePST:
                                             item.ImageIndex1 = (int)ContactIcon.Offline;
                                             break;
                                         default: // PresenceStatusOnline
@@ -1879,11 +1879,11 @@ namespace SecurePttWindowsClient
             switch (e.ClickedItem.Name)
             {
                 case "presenceOnlineMenuItem":
-                    SetMyPresenceStatus(EPresenceStatusTypes.PresenceStatusOnline, true);
+                    SetMyPresenceStatus(EPresenceStatusTypes.eOnlinePST, true);
                     break;
 
                 case "presenceAwayMenuItem":
-                    SetMyPresenceStatus(EPresenceStatusTypes.PresenceStatusAway, true);
+                    SetMyPresenceStatus(EPresenceStatusTypes.eAwayPST, true);
                     break;
 
                 case "presencePersonalSettingsMenuItem":
@@ -1891,11 +1891,11 @@ namespace SecurePttWindowsClient
                     break;
 
                 case "presenceDoNotDisturbMenuItem":
-                    SetMyPresenceStatus(EPresenceStatusTypes.PresenceStatusDoNotDisturb, true);
+                    SetMyPresenceStatus(EPresenceStatusTypes.eDontDisturbPST, true);
                     break;
 
                 case "presenceInvisibleMenuItem":
-                    SetMyPresenceStatus(EPresenceStatusTypes.PresenceStatusInvisible, true);
+                    SetMyPresenceStatus(EPresenceStatusTypes.eInvisiblePST, true);
                     break;
             }
         }
@@ -1913,28 +1913,28 @@ namespace SecurePttWindowsClient
 
             switch (myStatus)
             {
-                case EPresenceStatusTypes.PresenceStatusOnline:
+                case EPresenceStatusTypes.eOnlinePST:
                 case EPresenceStatusTypes.PresenceStatusOffline:
                     {
                         // Offline is shown and sent as Online.
-                        myStatus = EPresenceStatusTypes.PresenceStatusOnline;
+                        myStatus = EPresenceStatusTypes.eOnlinePST;
                         menuItem = presenceOnlineMenuItem;
                         uxSetMyStatusButton.BackgroundImage = Properties.Resources.ic_mystatus_online;
                         break;
                     }
-                case EPresenceStatusTypes.PresenceStatusAway:
+                case EPresenceStatusTypes.eAwayPST:
                     {
                         menuItem = presenceAwayMenuItem;
                         uxSetMyStatusButton.BackgroundImage = Properties.Resources.ic_mystatus_away;
                         break;
                     }
-                case EPresenceStatusTypes.PresenceStatusDoNotDisturb:
+                case EPresenceStatusTypes.eDontDisturbPST:
                     {
                         menuItem = presenceDoNotDisturbMenuItem;
                         uxSetMyStatusButton.BackgroundImage = Properties.Resources.ic_mystatus_busy;
                         break;
                     }
-                case EPresenceStatusTypes.PresenceStatusInvisible:
+                case EPresenceStatusTypes.eInvisiblePST:
                     {
                         menuItem = presenceInvisibleMenuItem;
                         uxSetMyStatusButton.BackgroundImage = Properties.Resources.ic_mystatus_invisible;
@@ -1966,7 +1966,7 @@ namespace SecurePttWindowsClient
             log.DebugFormat("UserActivityStateChanged: State = {0}", userActivityState);
 
             // While invisible, idle detection never changes the status.
-            if (_myPresenceStatus == EPresenceStatusTypes.PresenceStatusInvisible)
+            if (_myPresenceStatus == EPresenceStatusTypes.eInvisiblePST)
             {
                 return;
             }
@@ -1982,10 +1982,10 @@ namespace SecurePttWindowsClient
                 case UserActivityTimer.UserActivityState.Locked:
                     // The status before inactivity is saved only once, so a second idle event
                     // cannot overwrite it with Away.
-                    if (_myPresenceStatus != EPresenceStatusTypes.PresenceStatusAway)
+                    if (_myPresenceStatus != EPresenceStatusTypes.eAwayPST)
                     {
                         Properties.Settings.Default.PresenceStatusBeforeInactivity = (int)_myPresenceStatus;
-                        SetMyPresenceStatus(EPresenceStatusTypes.PresenceStatusAway, true);
+                        SetMyPresenceStatus(EPresenceStatusTypes.eAwayPST, true);
                     }
 
                     // A locked workstation drops the contact-list subscription and saves the
@@ -2163,14 +2163,14 @@ namespace SecurePttWindowsClient
         private void CallRecentClick(object sender, EventArgs e)
         {
             var recentItem = popupMenuRecentItem.Tag as RecentItem;
-            InviteUser(recentItem.participantAddr, EInviteType.Intercom);
+            InviteUser(recentItem.participantAddr, EInviteType.eNewCall);
         }
 
         private void ConferenceCallRecentClick(object sender, EventArgs e)
         {
             var recentItem = popupMenuRecentItem.Tag as RecentItem;
             GroupableList.Item[] contactList = new GroupableList.Item[0];
-            SessionFactory.GetSession(recentItem.sessionId, null).InviteUsers(EInviteType.Intercom, contactList, recentItem.sessionName);
+            SessionFactory.GetSession(recentItem.sessionId, null).InviteUsers(EInviteType.eNewCall, contactList, recentItem.sessionName);
         }
 
         private void JoinCallRecentClick(object sender, EventArgs e)
@@ -2183,7 +2183,7 @@ namespace SecurePttWindowsClient
             // For a join, the only invitee is the user's own address.
             contactList[0].Name = Instance.PttAddress;
 
-            SessionFactory.GetSession(recentItem.sessionId, null).InviteUsers(EInviteType.Join, contactList, recentItem.sessionName);
+            SessionFactory.GetSession(recentItem.sessionId, null).InviteUsers(EInviteType.eJoinExistingCall, contactList, recentItem.sessionName);
         }
 
         private void SendMessageRecentClick(object sender, EventArgs e)
@@ -2213,10 +2213,10 @@ namespace SecurePttWindowsClient
 
         private void OnRecentItemDeleted(EDeleteRecentItemCnfResult result, EDeleteRecentItemCnfCausality cause)
         {
-            if (result == EDeleteRecentItemCnfResult.Negative)
+            if (result == EDeleteRecentItemCnfResult.eFailedDRICR)
             {
                 string TextMsg;
-                if (cause == EDeleteRecentItemCnfCausality.NoInternetConnection)
+                if (cause == EDeleteRecentItemCnfCausality.eNoConnectionDRICC)
                 {
                     TextMsg = string.Format("{0}\r\n{1}", Resources.Recents_RemoveFailed, Resources.NoInternetConnection);
                 }

@@ -45,7 +45,7 @@ namespace SecurePttWindowsClient
             uxLabelUnsentUnread.Parent = uxTabButtonUnsent;
             uxLabelUnsentUnread.Top = (uxTabButtonUnsent.Height - uxLabelUnsentUnread.Height) / 2 - 1;
 
-            uxIconSmartCard.Visible = OffMsgManager.Instance.UsedToken == EOffMsgsTokenType.ESmartCard;
+            uxIconSmartCard.Visible = OffMsgManager.Instance.UsedToken == EOffMsgsTokenType.eHwOffMsgTokenType;
 
             FillImageLists();
         }
@@ -170,10 +170,10 @@ namespace SecurePttWindowsClient
             // running.
             switch (attachment.State)
             {
-                case EAttachmentState.ESending:
+                case EAttachmentState.eUploadingAS:
                     uxLabelStatusInfoText.Text = string.Format(Resources.OffMsgAtt_IUploading, attachment.Progress, attachment.FileName);
                     break;
-                case EAttachmentState.EDownloading:
+                case EAttachmentState.eDownloadingAS:
                     uxLabelStatusInfoText.Text = string.Format(Resources.OffMsgAtt_IDownloading, attachment.Progress, attachment.FileName);
                     break;
                 default:
@@ -317,12 +317,12 @@ namespace SecurePttWindowsClient
                 var key = string.Empty;
                 switch (newItem.MsgType)
                 {
-                    case EOffMsgType.EInbox:
+                    case EOffMsgType.eOffMsgInbox:
                         nick = newItem.From;
                         key = newItem.FromNick;
                         break;
-                    case EOffMsgType.EOutbox:
-                    case EOffMsgType.ETracedSent:
+                    case EOffMsgType.eOffMsgOutbox:
+                    case EOffMsgType.eOffMsgOutboxUnableToSend:
                         nick = newItem.To;
                         key = newItem.ToNick;
                         break;
@@ -589,7 +589,7 @@ namespace SecurePttWindowsClient
 
             foreach (var item in AllItems(uxInboxMessages).Values)
 			{
-                if (item.MsgType == EOffMsgType.EInbox)
+                if (item.MsgType == EOffMsgType.eOffMsgInbox)
                 {
                     inbox++;
                     // ReadTime at DateTime.MinValue means the message has not been read.
@@ -603,7 +603,7 @@ namespace SecurePttWindowsClient
                 // Counts only sent-type items, so inbox rows in the outbox list are not counted.
                 // In the same way, the inbox loop skips the sent messages that conversation view
                 // adds to the inbox.
-                if (item.MsgType == EOffMsgType.EOutbox || item.MsgType == EOffMsgType.ETracedSent)
+                if (item.MsgType == EOffMsgType.eOffMsgOutbox || item.MsgType == EOffMsgType.eOffMsgOutboxUnableToSend)
                 {
                     outbox++;
                     if (item.ReadTime == DateTime.MinValue)
@@ -718,7 +718,7 @@ namespace SecurePttWindowsClient
 
                 GroupableList.Item[] receiver = new GroupableList.Item[1];
 
-                if (selItem.MsgType == EOffMsgType.EInbox)
+                if (selItem.MsgType == EOffMsgType.eOffMsgInbox)
                     receiver[0] = new GroupableList.Item(selItem.From, selItem.FromNick, 0, 0, 0, 0, 0, false);
                 else
                     receiver[0] = new GroupableList.Item(selItem.To, selItem.ToNick, 0, 0, 0, 0, 0, false);
@@ -742,17 +742,17 @@ namespace SecurePttWindowsClient
         {
             switch (msgType)
             {
-                case EOffMsgType.EInbox:
+                case EOffMsgType.eOffMsgInbox:
                     return new[] { uxInboxMessages };
-                case EOffMsgType.EOutbox:
-                case EOffMsgType.ETracedSent:
+                case EOffMsgType.eOffMsgOutbox:
+                case EOffMsgType.eOffMsgOutboxUnableToSend:
                     // In conversation view, sent messages also appear in the inbox list so that
                     // each conversation shows both directions. Callers therefore get two lists and
                     // must update both. lvs[0] is always the list the message type belongs to.
                     return _msgViewMode == MsgViewMode.ConversationView
                         ? new[] {uxOutboxMessages, uxInboxMessages}
                         : new[] { uxOutboxMessages };
-                case EOffMsgType.EUnsend:
+                case EOffMsgType.eOffMsgUnsend:
                 case EOffMsgType.EUnsendInProgress:
                     return new[] { uxUnsentMessages };
             }
@@ -904,7 +904,7 @@ namespace SecurePttWindowsClient
 
             // isInboxMsg checks the item's type, not the list, because in conversation view the
             // inbox list also holds sent messages.
-            bool isInboxMsg = selectedCountIsOne && ((MessageListItem)listview.SelectedItems[0]).MsgType == EOffMsgType.EInbox;
+            bool isInboxMsg = selectedCountIsOne && ((MessageListItem)listview.SelectedItems[0]).MsgType == EOffMsgType.eOffMsgInbox;
             bool isUnsentMsg = listview == uxUnsentMessages;
 
             uxTsButtonDelete.Enabled = selectedCountGreaterOrEqualOne;
@@ -1251,7 +1251,7 @@ namespace SecurePttWindowsClient
 
             switch (message.MsgType)
             {
-                case EOffMsgType.EInbox:
+                case EOffMsgType.eOffMsgInbox:
                     {
                         // Only delivered, still unread inbox messages are marked read. Other
                         // states are left unchanged.
@@ -1265,7 +1265,7 @@ namespace SecurePttWindowsClient
                                 case EOffMsgSignStatus.ENotExists:
                                 case EOffMsgSignStatus.ENotVerified:
                                 case EOffMsgSignStatus.EVerifyError:
-                                case EOffMsgSignStatus.ENotChecked:
+                                case EOffMsgSignStatus.eOffMsgSignedStatusUnknown:
                                     uxLabelVerifyingStatus.Visible = true;
                                     uxLabelVerifyingStatus.BringToFront();
                                     uxTsButtonDelete.Enabled = false;

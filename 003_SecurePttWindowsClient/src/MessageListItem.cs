@@ -390,19 +390,19 @@ namespace SecurePttWindowsClient
             {
                 switch (attachment.State)
                 {
-                    case EAttachmentState.UploadingAttachment:
+                    case EAttachmentState.eUploadingAS:
                         SubItems[3].Text = String.Format(Resources.OffMsgAtt_IUploading, attachment.Progress, attachment.FileName);
                         return;
 
-                    case EAttachmentState.DownloadingAttachment:
+                    case EAttachmentState.eDownloadingAS:
                         SubItems[3].Text = String.Format(Resources.OffMsgAtt_IDownloading, attachment.Progress, attachment.FileName);
                         return;
 
-                    case EAttachmentState.WaitingForUpload:
+                    case EAttachmentState.eUploadQueuedAS:
                         SubItems[3].Text = String.Format(Resources.OffMsgAtt_IWaitingForUploading, attachment.FileName);
                         return;
 
-                    case EAttachmentState.WaitingForDownload:
+                    case EAttachmentState.eDownloadQueuedAS:
                         SubItems[3].Text = String.Format(Resources.OffMsgAtt_IWaitingForDownloading, attachment.FileName);
                         return;
                 }
@@ -419,7 +419,7 @@ namespace SecurePttWindowsClient
 
             switch (MsgType)
             {
-                case EOffMsgType.InMessage:
+                case EOffMsgType.eOffMsgInbox:
 
                     SubItems[2].Text = FromNick;
                     // Runs of whitespace, including line breaks, collapse to one space so the
@@ -444,8 +444,8 @@ namespace SecurePttWindowsClient
 
                     break;
 
-                case EOffMsgType.OutMessage:
-                case EOffMsgType.MessageOutboxUnsent:
+                case EOffMsgType.eOffMsgOutbox:
+                case EOffMsgType.eOffMsgOutboxUnableToSend:
 
                     SubItems[2].Text = ViewMode == MsgViewMode.ConversationView ? Resources.OffMsg_Me : ToNick;
                     SubItems[3].Text = String.IsNullOrEmpty(Message) ? String.Empty : Regex.Replace(Message, @"\s+", " ").Trim();
@@ -476,7 +476,7 @@ namespace SecurePttWindowsClient
                                         
                     break;
 
-                case EOffMsgType.Draft:
+                case EOffMsgType.eOffMsgUnsend:
 
                     SubItems[2].Text = ToNick;
                     SubItems[3].Text = String.IsNullOrEmpty(Message) ? String.Empty : Regex.Replace(Message, @"\s+", " ").Trim();
@@ -507,16 +507,16 @@ namespace SecurePttWindowsClient
 
             switch (MsgType)
             {
-                case EOffMsgType.InMessage:
+                case EOffMsgType.eOffMsgInbox:
 
                     switch (SignStatus)
                     {
-                        case EOffMsgSignStatus.ssValidSignedMessage:
+                        case EOffMsgSignStatus.eOffMsgSignedValidActualCrl:
 
                             panel.Controls.Add(new InfoItem(Resources.OffMsg_DetailsSignature, Resources.SignValid, Color.Green));
                             break;
 
-                        case EOffMsgSignStatus.ssSignedMessage:
+                        case EOffMsgSignStatus.eOffMsgSignedValidConfirmedCrl:
 
                             // Signature results that are plain signed, incomplete or from an
                             // unknown contact appear only when showFullSignStatus is set. Valid
@@ -527,12 +527,12 @@ namespace SecurePttWindowsClient
                             }
                             break;
 
-                        case EOffMsgSignStatus.ssInvalidSignedMessage:
+                        case EOffMsgSignStatus.eOffMsgSignedInvalid:
                             
                             panel.Controls.Add(new InfoItem(Resources.OffMsg_DetailsSignature, Resources.SignInvalid, Color.Red));
                             break;
 
-                        case EOffMsgSignStatus.ssMessageSignedNotEnougthVerificationData:
+                        case EOffMsgSignStatus.eOffMsgSignedIncompleteValidation:
                             
                             if (showFullSignStatus)
                             {
@@ -540,7 +540,7 @@ namespace SecurePttWindowsClient
                             }
                             break;
 
-                        case EOffMsgSignStatus.ssUnableToVerifyContactIsUnknown:
+                        case EOffMsgSignStatus.eOffMsgSignedCannotValidate:
                             
                             if (showFullSignStatus)
                             {
@@ -566,7 +566,7 @@ namespace SecurePttWindowsClient
 
                     break;
 
-                case EOffMsgType.OutMessage:
+                case EOffMsgType.eOffMsgOutbox:
 
                     panel.Controls.Add(new InfoItem(Resources.OffMsg_DetailsTo, ToNick));
                     if (ExpirationTime != DateTime.MinValue)
@@ -588,7 +588,7 @@ namespace SecurePttWindowsClient
                     
                     break;
 
-                case EOffMsgType.MessageOutboxUnsent:
+                case EOffMsgType.eOffMsgOutboxUnableToSend:
 
                     panel.Controls.Add(new InfoItem(Resources.OffMsg_DetailsTo, ToNick));
                     if (SendTime != DateTime.MinValue)
@@ -629,7 +629,7 @@ namespace SecurePttWindowsClient
 
             switch (MsgType)
             {
-                case EOffMsgType.InMessage:
+                case EOffMsgType.eOffMsgInbox:
 
                     // Do not care about message deliveries. This is done by client and is hidden from user.
                     if (ReadTime != DateTime.MinValue)
@@ -643,7 +643,7 @@ namespace SecurePttWindowsClient
                     }
                     break;
 
-                case EOffMsgType.OutMessage:
+                case EOffMsgType.eOffMsgOutbox:
                     
                     if (ReadTime != DateTime.MinValue)
                     {
@@ -665,12 +665,12 @@ namespace SecurePttWindowsClient
                     }
                     break;
 
-                case EOffMsgType.MessageOutboxUnsent:
+                case EOffMsgType.eOffMsgOutboxUnableToSend:
 
                     MsgState = MessageState.OuboxUnableToSend;
                     break;
 
-                case EOffMsgType.Draft:
+                case EOffMsgType.eOffMsgUnsend:
 
                     MsgState = MessageState.Unsent;
                     break;
@@ -685,7 +685,7 @@ namespace SecurePttWindowsClient
             // text with a notice, so UpdateItem shows the notice instead of the body.
             switch (SecurityState)
             {
-                case EOffMsgSec.smsDecryptionError:
+                case EOffMsgSec.eOffMsgSecDecryptFailed:
 
                     Message = Resources.OffMsg_CantDecryptMessage;
                     MsgState = MessageState.Error;
@@ -710,7 +710,7 @@ namespace SecurePttWindowsClient
             ImageIndex = (int)MsgFlag;
 
             // Use extended state icons for signed messages
-            if (SignStatus != EOffMsgSignStatus.ssUnsigned)
+            if (SignStatus != EOffMsgSignStatus.eOffMsgNotSigned)
             {
                 switch (MsgState)
                 {

@@ -55,7 +55,7 @@ namespace SecurePttWindowsClient
             MouseWheelRedirector.Attach(uxContactList);
 
             // Hide attachment features
-            bool isAttachmentControlType = MainForm.Instance.Features.HasSupportedFeature(EControlType.AttachmentControl);
+            bool isAttachmentControlType = MainForm.Instance.Features.HasSupportedFeature(EControlType.eOffMsgFileTransferPermitted);
             uxTsAttachFile.Visible = isAttachmentControlType;
             uxTsScanDocument.Visible = isAttachmentControlType;
 
@@ -283,7 +283,7 @@ namespace SecurePttWindowsClient
             PTTuser contact = (PTTuser)item.Tag;
             // A contact is added only if its Tag has no user or the user is of type PttItem. Other
             // contact types in a dragged or checked selection are ignored.
-            if (contact == null || contact.ContactType == EPttContactType.EPttContactType_PttItem)
+            if (contact == null || contact.ContactType == EPttContactType.ePttUser)
                 AddRecipient(item.Name, item.Text);
         }
 

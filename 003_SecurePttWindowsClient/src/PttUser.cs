@@ -51,7 +51,7 @@ namespace SecurePttWindowsClient
             // string, any other contact gets the online text.
             if (LastSeen == new DateTime(1899, 12, 30, 0, 0, 0, DateTimeKind.Utc))
             {
-                if (this.ConnectionStatus == EConnectionStatusTypes.ConnStatusOffline)
+                if (this.ConnectionStatus == EConnectionStatusTypes.eOffline)
                     return "";
                 else
                     return Resources.Online;

@@ -90,22 +90,22 @@ namespace SecurePttWindowsClient
 
             switch (eventType)
             {
-                case ERecentEventType.eRecentEventIncomingCall:
-                    uxIconType.BackgroundImage  = sessionType == ESessionType.eGroup ? Properties.Resources.ic_recent_conference : Properties.Resources.ic_recent_call;
+                case ERecentEventType.eIncomingRET:
+                    uxIconType.BackgroundImage  = sessionType == ESessionType.eConferenceST ? Properties.Resources.ic_recent_conference : Properties.Resources.ic_recent_call;
                     uxLabelType.Text            = Properties.Resources.Recents_IncommingCall;
                     uxLabelName.ForeColor       = Color.Black;
                     uxLabelType.ForeColor       = Color.Black;
                     break;
 
-                case ERecentEventType.eRecentEventOutgoingCall:
-                    uxIconType.BackgroundImage  = sessionType == ESessionType.eGroup ? Properties.Resources.ic_recent_conference : Properties.Resources.ic_recent_call;
+                case ERecentEventType.eOutgoingRET:
+                    uxIconType.BackgroundImage  = sessionType == ESessionType.eConferenceST ? Properties.Resources.ic_recent_conference : Properties.Resources.ic_recent_call;
                     uxLabelType.Text            = Properties.Resources.Recents_OutgoingCall;
                     uxLabelName.ForeColor       = Color.Black;
                     uxLabelType.ForeColor       = Color.Black;
                     break;
 
-                case ERecentEventType.eRecentEventMissedCall:
-                    uxIconType.BackgroundImage  = sessionType == ESessionType.eGroup ? Properties.Resources.ic_recent_conference : Properties.Resources.ic_recent_call;
+                case ERecentEventType.eMissedCallRET:
+                    uxIconType.BackgroundImage  = sessionType == ESessionType.eConferenceST ? Properties.Resources.ic_recent_conference : Properties.Resources.ic_recent_call;
                     // The chars ' ' and 'x' are appended as text, so a count of 3 yields the
                     // resource text followed by " 3x".
                     uxLabelType.Text            = Properties.Resources.Recents_Missed + ' ' + eventCount + 'x';
@@ -113,7 +113,7 @@ namespace SecurePttWindowsClient
                     uxLabelType.ForeColor       = Color.DarkRed;
                     break;
 
-                case ERecentEventType.eRecentEventMissedMsg:
+                case ERecentEventType.eMissedMessageRET:
                     uxIconType.BackgroundImage  = Properties.Resources.ic_recent_message;
                     uxLabelType.Text            = Properties.Resources.Recents_Missed + ' ' + eventCount + 'x';
                     uxLabelName.ForeColor       = Color.DarkRed;
@@ -122,7 +122,7 @@ namespace SecurePttWindowsClient
             }
 
             // An unnamed group shows the creator's nick plus a count of the other participants.
-            if (sessionType == ESessionType.eGroup)
+            if (sessionType == ESessionType.eConferenceST)
             {
                 // group session name variant
                 uxLabelName.Text                = !string.IsNullOrEmpty(sessionName) ? sessionName : string.Format(Properties.Resources.XAndY, 
@@ -139,7 +139,7 @@ namespace SecurePttWindowsClient
             canJoin     = isCallInProgress;
             canResume   = isCallInProgress && mySessionStatus.HasFlag(EUserSessionStatusTypes.eUserSessionStatusTypeLeftAudioActive);
             // Depends only on the joined flag, not on whether a call is in progress.
-            canLeave    = mySessionStatus.HasFlag(EUserSessionStatusTypes.eUserSessionStatusTypeJoined);
+            canLeave    = mySessionStatus.HasFlag(EUserSessionStatusTypes.eInSession);
 
             // UI
             uxLabelName.Font    = isCallInProgress ? new Font(uxLabelName.Font, FontStyle.Bold) : new Font(uxLabelName.Font, FontStyle.Regular);
@@ -152,7 +152,7 @@ namespace SecurePttWindowsClient
             // while the call is in progress and my audio has left.
             if (canResume)
             {
-                uxIconType.BackgroundImage = sessionType == ESessionType.eGroup ? Properties.Resources.ic_recent_conference_hold : Properties.Resources.ic_recent_call_hold;
+                uxIconType.BackgroundImage = sessionType == ESessionType.eConferenceST ? Properties.Resources.ic_recent_conference_hold : Properties.Resources.ic_recent_call_hold;
             }            
             
             uxLabelTime.Text    = DateTimeHumanizer.GetReadableTYWYFormat(eventTime);

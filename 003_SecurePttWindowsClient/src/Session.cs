@@ -94,10 +94,10 @@ namespace SecurePttWindowsClient
             log.DebugFormat("OnInviteUsersCnf event received. result: {0} cause: {1}",
                     result, cause);
 
-            if (result != EClientInviteCnfResults.eINVITE_CNF_SUCCESS)
+            if (result != EClientInviteCnfResults.eOkCICR)
             {
                 NotifyClientInviteFailed(userData, userDataType, cause);
-                if (CallState == ECallState.eCALL_NO_CALL)
+                if (CallState == ECallState.eNotInCallCallState)
                     DestroySession();
             }
         }
@@ -114,7 +114,7 @@ namespace SecurePttWindowsClient
                 log.DebugFormat("{0} {1}   {2} {3}", i.Nick, i.SessionStatus.ToStringFlags<EUserSessionStatusTypes>(), i.ContactType, i.ClientType);
             switch (changeType)
             {
-                case EListChangeType.eCHANGE_TYPE_NEW_ITEMS:
+                case EListChangeType.eAddedItemsLCT:
                     AddUpdateSessionListItem(contactCollection);
                     break;
 
@@ -123,11 +123,11 @@ namespace SecurePttWindowsClient
                     break;
 
                 // bice pozvan kada se neko pridruzi ili napusti sesiju
-                case EListChangeType.eCHANGE_TYPE_ITEM_STATUS_CHANGE:
+                case EListChangeType.eUpdatedItemsLCT:
                     AddUpdateSessionListItem(contactCollection);
                     break;
 
-                case EListChangeType.eCHANGE_TYPE_REMOVED_ITEMS:
+                case EListChangeType.eRemovedItemsLCT:
                     RemoveSessionListItem(contactCollection);
                     break;
             }
@@ -321,16 +321,16 @@ namespace SecurePttWindowsClient
                 EClientInviteCnfCausality cause)
         {
             string message = String.Empty;
-            if (cause == EClientInviteCnfCausality.eCLIENT_INVITE_CNF_USER_NOT_ONLINE)
+            if (cause == EClientInviteCnfCausality.eNoOneToInvite)
             {
                 switch (userDataType)
                 {
-                    case EExtendedUserDataTypes.eALTERNATIVE_PHONE_NUMBER:
+                    case EExtendedUserDataTypes.eEudtGsmNumber:
                         message = String.Format(Resources.UserIsntOnlineYouCanContactHimOnThisNumber, userData);
                         MainForm.Instance.ShowSystemTrayNotification(message);
                         return;
 
-                    case EExtendedUserDataTypes.eALTERNATIVE_EMAIL_ADDRESS:
+                    case EExtendedUserDataTypes.eEudtSmsNotified:
                         message = Resources.UserIsntOnlineNotifiedBySMS;
                         MainForm.Instance.ShowSystemTrayNotification(message);
                         return;
@@ -339,11 +339,11 @@ namespace SecurePttWindowsClient
 
             switch (cause)
             {
-                case EClientInviteCnfCausality.eCLIENT_INVITE_CNF_USER_NOT_ONLINE:
+                case EClientInviteCnfCausality.eNoOneToInvite:
                     message = Resources.ClientInviteFailed_NoOneToInvite;
                     break;
 
-                case EClientInviteCnfCausality.eCLIENT_INVITE_CNF_FLOCK_SIZE_EXCEEDED:
+                case EClientInviteCnfCausality.eUsersInSessionLimitReached:
                     message = Resources.ClientInviteFailed_MaxUsersLimitReached;
                     break;
 
@@ -355,15 +355,15 @@ namespace SecurePttWindowsClient
                     message = Resources.ClientInviteFailed_NoCallToJoin;
                     break;
 
-                case EClientInviteCnfCausality.eCLIENT_INVITE_CNF_FLOCK_ID_NOT_EXIST:
+                case EClientInviteCnfCausality.eSessionNotExist:
                     message = Resources.ClientInviteFailed_SessionNotExist;
                     break;
 
-                case EClientInviteCnfCausality.eCLIENT_INVITE_CNF_SOME_USERS_ALREADY_IN_INVITED_LIST:
+                case EClientInviteCnfCausality.eAlreadyInvitedForThisSession:
                     message = Resources.ClientInviteFailed_AlreadyInvited;
                     break;
 
-                case EClientInviteCnfCausality.eCLIENT_INVITE_CNF_NO_CONNECTION:
+                case EClientInviteCnfCausality.eNoConnectionCICC:
                     message = Resources.ClientInviteFailed_NoConnection;
                     break;
 

@@ -58,24 +58,24 @@ namespace SecurePttWindowsClient
             String message;
             switch (tokenState)
             {
-                case SPttComLib.EOffMsgsTokenState.EOMTS_NoToken:
-                case SPttComLib.EOffMsgsTokenState.EOMTS_TokenSecureStorageError:
+                case SPttComLib.EOffMsgsTokenState.eNoOffMsgsTokenFound:
+                case SPttComLib.EOffMsgsTokenState.eBadOrNoneOffMsgsToken:
                     // SetScreen(UserDecide) writes the generic title, so the "not found" title
                     // must be set after it or it would be overwritten.
                     ShowForm(Screens.UserDecide);
                     uxLabelTitle.Text = Resources.Token_TokenNotFound;
                     break;
-                case SPttComLib.EOffMsgsTokenState.EOMTS_WaitingPass:
+                case SPttComLib.EOffMsgsTokenState.eOffMsgsTokenEnterPwd:
                 case SPttComLib.EOffMsgsTokenState.EOMTS_TokenImportReading:
                     ShowForm(Screens.EnterPassword);
                     break;
-                case SPttComLib.EOffMsgsTokenState.EOMTS_CreatingProgress:
+                case SPttComLib.EOffMsgsTokenState.eOffMsgsStartGenerateKey:
                     ShowForm(Screens.GeneratingProgress);
                     break;
-                case SPttComLib.EOffMsgsTokenState.EOMTS_RegisteringProgress:
+                case SPttComLib.EOffMsgsTokenState.eOffMsgsWaitForPkcsRsp:
                     ShowForm(Screens.RegisteringProgress);
                     break;
-                case SPttComLib.EOffMsgsTokenState.EOMTS_CARegFailed:
+                case SPttComLib.EOffMsgsTokenState.eCaCommunicationProblem:
                     message = Resources.Token_CaCommunicationProblem;
                     ShowMessage(Resources.Token_UserToken, message, MessageBoxButtons.OK, MessageType.WarningCaCommunicationProblem);
                     break;
@@ -83,17 +83,17 @@ namespace SecurePttWindowsClient
                     message = Resources.Token_CertificateInvalidatedMessage;
                     // File tokens get WarningNotValid, whose OK returns to UserDecide; hardware
                     // tokens get WarningHwTokenNotValid, whose OK cancels token initialisation.
-                    if (tokenType == SPttComLib.EOffMsgsTokenType.EOMT_ByFile)
+                    if (tokenType == SPttComLib.EOffMsgsTokenType.eSwOffMsgTokenType)
                         ShowMessage(Resources.Token_CertificateNotValid, message, MessageBoxButtons.OK, MessageType.WarningNotValid);
                     else
                         ShowMessage(Resources.Token_CertificateNotValid, message, MessageBoxButtons.OK, MessageType.WarningHwTokenNotValid);
                     break;
-                case SPttComLib.EOffMsgsTokenState.EOMTS_CertTimeout:
-                case SPttComLib.EOffMsgsTokenState.EOMTS_CertNotValid:
+                case SPttComLib.EOffMsgsTokenState.eInvalidAfterValid:
+                case SPttComLib.EOffMsgsTokenState.eInvalidCertPath:
                     // The state name is appended to the text, e.g. the message followed by
-                    // "EOMTS_CertTimeout".
+                    // "eInvalidAfterValid".
                     message = Resources.Token_CertificateIsNotValidMessage + tokenState.ToString();
-                    if (tokenType == SPttComLib.EOffMsgsTokenType.EOMT_ByFile)
+                    if (tokenType == SPttComLib.EOffMsgsTokenType.eSwOffMsgTokenType)
                         ShowMessage(Resources.Token_CertificateNotValid, message, MessageBoxButtons.OK, MessageType.WarningNotValid);
                     else
                         ShowMessage(Resources.Token_CertificateNotValid, message, MessageBoxButtons.OK, MessageType.WarningHwTokenNotValid);
@@ -106,15 +106,15 @@ namespace SecurePttWindowsClient
                     message = Resources.Token_CantValidateCertificateMessage + tokenState.ToString();
                     ShowMessage(Resources.Token_CantValidateCertificate, message, MessageBoxButtons.OK, MessageType.WarningNotValidated);
                     break;
-                case SPttComLib.EOffMsgsTokenState.EOMTS_TimeoutExpired:
+                case SPttComLib.EOffMsgsTokenState.eTimerInitOffMsgsSecurityExpired:
                     message = Resources.Token_TimeoutExpiredMessage;
                     ShowMessage(Resources.Token_UserToken, message, MessageBoxButtons.OK, MessageType.TimeoutExpired);
                     break;
-                case SPttComLib.EOffMsgsTokenState.EOMTS_TokenSuccessExported:
+                case SPttComLib.EOffMsgsTokenState.eOffMsgsTokenExportedSucc:
                     // A success notification right after RegisteringProgress means a newly created
                     // token finished, so only then is the success message shown; other successful
                     // exports show nothing.
-                    if (previousTokenState == SPttComLib.EOffMsgsTokenState.EOMTS_RegisteringProgress)
+                    if (previousTokenState == SPttComLib.EOffMsgsTokenState.eOffMsgsWaitForPkcsRsp)
                     {
                         message = Resources.Token_TokenSuccessfullyCreated;
                         ShowMessage(Resources.Token_OperationComplete, message, MessageBoxButtons.OK, MessageType.SuccessfullyDone);
@@ -124,7 +124,7 @@ namespace SecurePttWindowsClient
                     OffMsgManager.Instance.UsedToken = tokenType;
                     MainForm.Instance.ApplyOfflineMessageFeatures(true);
                     break;
-                case SPttComLib.EOffMsgsTokenState.EOMTS_TokenImportError:
+                case SPttComLib.EOffMsgsTokenState.eOffMsgsTokenImportError:
                     message = Resources.Token_TokenImportErrorMessage;
                     ShowMessage(Resources.Token_TokenImportError, message, MessageBoxButtons.OK, MessageType.WarningManageError);
                     break;
@@ -133,32 +133,32 @@ namespace SecurePttWindowsClient
                     MainForm.Instance.LoginControlModule.DisconnectFromServer();
                     Hide();
                     break;
-                case SPttComLib.EOffMsgsTokenState.EOMTS_TokenSuccessImported:
+                case SPttComLib.EOffMsgsTokenState.eOffMsgsTokenImportedSucc:
                     message = Resources.Token_TokenSuccessfullyExported;
                     ShowMessage(Resources.Token_OperationComplete, message, MessageBoxButtons.OK, MessageType.SuccessfullyDone);
                     break;
-                case SPttComLib.EOffMsgsTokenState.EOMTS_TokenExportError:
+                case SPttComLib.EOffMsgsTokenState.eOffMsgsTokenExportError:
                     message = Resources.Token_TokenExportErrorMessage;
                     ShowMessage(Resources.Token_TokenExportError, message, MessageBoxButtons.OK, MessageType.WarningManageError);
                     break;
-                case SPttComLib.EOffMsgsTokenState.EOMTS_TokenDeleteError:
+                case SPttComLib.EOffMsgsTokenState.eOffMsgsTokenDeleteError:
                     message = Resources.Token_TokenDeleteErrorMessage;
                     ShowMessage(Resources.Token_TokenDeleteError, message, MessageBoxButtons.OK, MessageType.WarningManageError);
                     break;
-                case SPttComLib.EOffMsgsTokenState.EOMTS_HwTokenNotFound:
+                case SPttComLib.EOffMsgsTokenState.eOffMsgsHwTokenNotFound:
                     message = Resources.Token_HwTokenNotFoundMessage;
                     // Retry asks the core to search for the card again; Cancel aborts token
                     // initialisation.
                     ShowMessage(Resources.Token_HwTokenNotFound, message, MessageBoxButtons.RetryCancel, MessageType.WarningHwTokenNotFound);
                     break;
-                case SPttComLib.EOffMsgsTokenState.EOMTS_WaitingPIN:
+                case SPttComLib.EOffMsgsTokenState.eOffMsgsHwTokenEnterPin:
                     ShowForm(Screens.EnterPIN);
                     break;
-                case SPttComLib.EOffMsgsTokenState.EOMTS_HwTokenWrongPIN:
+                case SPttComLib.EOffMsgsTokenState.eOffMsgsHwTokenBadPin:
                     message = Resources.ChangePIN_WrongPIN;
                     ShowMessage(Resources.Token_CardBadPIN, message, MessageBoxButtons.OK, MessageType.WarningHwTokenBadPIN);
                     break;
-                case SPttComLib.EOffMsgsTokenState.EOMTS_HwTokenLocked:
+                case SPttComLib.EOffMsgsTokenState.eOffMsgsHwTokenCardLocked:
                     message = Resources.ChangePIN_CardIsLocked;
                     ShowMessage(Resources.Token_CardLocked, message, MessageBoxButtons.OK, MessageType.WarningHwTokenBlocked);
                     break;

@@ -102,7 +102,7 @@ namespace SecurePttWindowsClient.OffMsgModule
 
             switch (State)
             {
-                case EAttachmentState.DownloadPending:
+                case EAttachmentState.eIdleAS:
                     uxActionButton.BackgroundImage = Resources.file_transfer_download;
                     uxActionButton.Tag             = "DOWNLOAD";
                     uxLabelStatus.Text             = String.Empty;
@@ -111,7 +111,7 @@ namespace SecurePttWindowsClient.OffMsgModule
                     uxLabelProgress.Visible        = false;
                     break;
 
-                case EAttachmentState.UploadInQueue:
+                case EAttachmentState.eUploadQueuedAS:
                     uxActionButton.BackgroundImage = Resources.file_transfer_cancel;
                     uxActionButton.Tag             = "CANCEL";
                     uxLabelStatus.Text             = Resources.OffMsgAtt_SWaiting;
@@ -120,7 +120,7 @@ namespace SecurePttWindowsClient.OffMsgModule
                     uxLabelProgress.Visible        = false;
                     break;
 
-                case EAttachmentState.Uploading:
+                case EAttachmentState.eUploadingAS:
                     uxActionButton.BackgroundImage = Resources.file_transfer_cancel;
                     uxActionButton.Tag             = "CANCEL";
                     uxLabelStatus.Text             = Resources.OffMsgAtt_SUploading;
@@ -129,7 +129,7 @@ namespace SecurePttWindowsClient.OffMsgModule
                     uxLabelProgress.Visible        = true;
                     break;
 
-                case EAttachmentState.DownloadInQueue:
+                case EAttachmentState.eDownloadQueuedAS:
                     uxActionButton.BackgroundImage = Resources.file_transfer_cancel;
                     uxActionButton.Tag             = "CANCEL";
                     uxLabelStatus.Text             = Resources.OffMsgAtt_SWaiting;
@@ -138,7 +138,7 @@ namespace SecurePttWindowsClient.OffMsgModule
                     uxLabelProgress.Visible        = false;
                     break;
 
-                case EAttachmentState.Downloading:
+                case EAttachmentState.eDownloadingAS:
                     uxActionButton.BackgroundImage = Resources.file_transfer_cancel;
                     uxActionButton.Tag             = "CANCEL";
                     uxLabelStatus.Text             = Resources.OffMsgAtt_SDownloading;
@@ -147,14 +147,14 @@ namespace SecurePttWindowsClient.OffMsgModule
                     uxLabelProgress.Visible        = true;
                     break;
 
-                case EAttachmentState.UploadCompleted:
+                case EAttachmentState.eUploadCompleteAS:
                     Thread.Sleep(100);
          
                     // A completed transfer whose file is gone or has no path is shown as
                     // DownloadPending, offering a fresh download instead of Open.
                     if (String.IsNullOrEmpty(FilePath) || !System.IO.File.Exists(FilePath))
                     {
-                        goto case EAttachmentState.DownloadPending;
+                        goto case EAttachmentState.eIdleAS;
                     } 
                     else
                     {
@@ -168,12 +168,12 @@ namespace SecurePttWindowsClient.OffMsgModule
                     }
                     break;
 
-                case EAttachmentState.DownloadCompleted:
+                case EAttachmentState.eDownloadCompleteAS:
                     Thread.Sleep(100);
 
                     if (String.IsNullOrEmpty(FilePath) || !System.IO.File.Exists(FilePath))
                     {
-                        goto case EAttachmentState.DownloadPending;
+                        goto case EAttachmentState.eIdleAS;
                     }
                     else
                     { 
@@ -189,7 +189,7 @@ namespace SecurePttWindowsClient.OffMsgModule
 
                 // Tag "" matches no case in ActionButton_Click, and the drag and copy handlers
                 // need "OPEN", so the hidden button leaves the row inert.
-                case EAttachmentState.UploadCanceled:
+                case EAttachmentState.eUploadCanceledAS:
                     uxActionButton.Visible         = false;
                     uxActionButton.Tag             = "";
                     uxLabelStatus.Text             = Resources.OffMsgAtt_SUploadCanceled;
@@ -199,7 +199,7 @@ namespace SecurePttWindowsClient.OffMsgModule
 
                 // Progress bar and label visibility are not set here and keep whatever the
                 // previous state left.
-                case EAttachmentState.UploadFailed:
+                case EAttachmentState.eUploadFailedAS:
                     uxActionButton.Visible          = false;
                     uxActionButton.Tag              = "";
                     uxLabelStatus.ForeColor         = Color.Black;
@@ -207,7 +207,7 @@ namespace SecurePttWindowsClient.OffMsgModule
                     ShowFailedReasonToolTip(State, Causality);
                     break;
      
-                case EAttachmentState.DownloadFailed:
+                case EAttachmentState.eDownloadFailedAS:
                     uxActionButton.BackgroundImage  = Resources.file_transfer_retry;
                     uxActionButton.Visible          = true;
                     uxActionButton.Tag              = "DOWNLOAD_RETRY";
@@ -229,11 +229,11 @@ namespace SecurePttWindowsClient.OffMsgModule
         {
             string[] ret = new string[2];
 
-            if (state == EAttachmentState.UploadFailed)
+            if (state == EAttachmentState.eUploadFailedAS)
             {
                 ret[0] = Resources.OffMsgAtt_SUploadFailed;
             }
-            else if (state == EAttachmentState.DownloadFailed)
+            else if (state == EAttachmentState.eDownloadFailedAS)
             {
                 ret[0] = Resources.OffMsgAtt_SDownloadFailed;
             }
@@ -244,19 +244,19 @@ namespace SecurePttWindowsClient.OffMsgModule
 
             switch (causality)
             {
-                case EAttachmentFailedCausality.UnableOpenInputFile:
+                case EAttachmentFailedCausality.eCannotOpenInputFileEAFC:
                     ret[1] = Resources.OffMsgAtt_CCantOpenInputFile;
                     break;
 
-                case EAttachmentFailedCausality.UnableOpenOutputFile:
+                case EAttachmentFailedCausality.eCannotOpenOutputFileEAFC:
                     ret[1] = Resources.OffMsgAtt_CCantOpenOutputFile;
                     break;
 
-                case EAttachmentFailedCausality.ReachedQuotaServer:
+                case EAttachmentFailedCausality.eQuotaReachedOnServerEAFC:
                     ret[1] = Resources.OffMsgAtt_CQuotaReachedServer;
                     break;
 
-                case EAttachmentFailedCausality.ReachedQuotaUser:
+                case EAttachmentFailedCausality.eQuotaReachedOnUserEAFC:
                     ret[1] = Resources.OffMsgAtt_CQuotaReachedUser;
                     break;
 
@@ -296,8 +296,8 @@ namespace SecurePttWindowsClient.OffMsgModule
 
             switch (State)
             { 
-                case EAttachmentState.UploadFailed:
-                case EAttachmentState.DownloadFailed:
+                case EAttachmentState.eUploadFailedAS:
+                case EAttachmentState.eDownloadFailedAS:
                     ShowFailedReasonToolTip(State, Causality);
                     break;
             }
