@@ -2,15 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using CE;
-using Net.Ib.Mpski.Mobile;
-using SecurePttWindowsClient.ExTo;
-using SecurePttWindowsClient.ExTo.Protocol;
-using SecurePttWindowsClient.HelperClasses;
 using SecurePttWindowsClient.Properties;
-using SecurePttWindowsClient.UserLog;
 using SPttComLib;
-using TraceScope = SecurePttWindowsClient.HelperClasses.TraceScope;
 using Utils;
 using Timer = System.Threading.Timer;
 using System.Windows.Forms;
@@ -145,6 +138,23 @@ namespace SecurePttWindowsClient
             MainForm.PlaySound(Settings.Default.NodePictureReceived);
         }
 
+
+        protected override void SetEventHandlers()
+        {
+            base.SetEventHandlers();
+            _eventSource.OnCallStateChanged += OnCallStateChanged;
+            _eventSource.OnPictureReceived += OnPictureReceived;
+        }
+
+        protected override void ClearEventHandlers()
+        {
+            if (_eventSource != null)
+            {
+                _eventSource.OnCallStateChanged -= OnCallStateChanged;
+                _eventSource.OnPictureReceived -= OnPictureReceived;
+            }
+            base.ClearEventHandlers();
+        }
 
         public void MuteMicrophone(bool enabled)
         {

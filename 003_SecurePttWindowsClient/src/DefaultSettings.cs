@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using ProfMng;
-using SecurePttWindowsClient.Security;
 using SecurePttWindowsClient.Properties;
 using Utils;
 using SPttComLib;
@@ -19,6 +17,6 @@ namespace SecurePttWindowsClient
     {
         public String Language;
         public String MaxPictureSize;
-        public List<UserProfile> UserProfiles;
+        public List<ProfMng.UserProfile> UserProfiles;
     }
 }

@@ -229,6 +229,7 @@ namespace SecurePttWindowsClient
         private const int ReconectIntervalInSeconds = 30;
         private const int CountdownInterval = 1000;
         private const int MaxReconnectRetry = 50;
+        private const int PingIntervalInMiliseconds = 10000;
         private int _reconnectCounter = 0;
         #endregion Reconnect management parameters
 
@@ -1075,6 +1076,41 @@ namespace SecurePttWindowsClient
             // Every state change raises LoginStateChanged, including the Initialized state set by
             // OnBootCompleted and states that have no case above.
             OnLoginStateChanged(new EventArgs());
+        }
+
+        public void SetEventHandlers(PttCom pttCore)
+        {
+            _pttCore = pttCore;
+            _pttCore.OnBootCompleted += OnBootCompleted;
+            _pttCore.OnCardStatusChange += OnCardStatusChanged;
+            _pttCore.OnGetAddressFromCard += OnGetAddressFromCard;
+            _pttCore.OnLoginCompleted += OnLoginCompleted;
+            _pttCore.OnNewAppVersionAvailable += OnNewAppVersionAvailable;
+            _pttCore.OnDeregisterByServer += OnDeregisterByServer;
+            _pttCore.OnConnectionStateChanged += OnConnectionStateChanged;
+            _pttCore.OnLoginWithPassword += OnLoginWithPassword;
+            _pttCore.OnLoginWithPin += OnLoginWithPin;
+            _pttCore.OnPasswordChanged += OnPasswordChanged;
+            _pttCore.OnChangePin += OnPinChanged;
+            PingService = new CPingService(_pttCore, PingIntervalInMiliseconds);
+            // PcData is gathered on the worker; its completion initializes the core.
+            LoadBackgroundWorker.RunWorkerAsync();
+        }
+
+        public void ClearEventHandlers()
+        {
+            _pttCore.OnBootCompleted -= OnBootCompleted;
+            _pttCore.OnCardStatusChange -= OnCardStatusChanged;
+            _pttCore.OnGetAddressFromCard -= OnGetAddressFromCard;
+            _pttCore.OnLoginCompleted -= OnLoginCompleted;
+            _pttCore.OnNewAppVersionAvailable -= OnNewAppVersionAvailable;
+            _pttCore.OnDeregisterByServer -= OnDeregisterByServer;
+            _pttCore.OnConnectionStateChanged -= OnConnectionStateChanged;
+            _pttCore.OnLoginWithPassword -= OnLoginWithPassword;
+            _pttCore.OnLoginWithPin -= OnLoginWithPin;
+            _pttCore.OnPasswordChanged -= OnPasswordChanged;
+            _pttCore.OnChangePin -= OnPinChanged;
+            PingService.Dispose();
         }
 
         public bool InitializePtt()

@@ -244,6 +244,46 @@ namespace SecurePttWindowsClient
             Features.ApplyFeature(feature, enabled, parameters);
         }
 
+        private void SetOmEventHandlers()
+        {
+            _pttCore.OnControlFlag += OnControlFlag;
+            _pttCore.OnContactList += OnContactList;
+            _pttCore.OnInviteToConference += OnInviteToConference;
+            _pttCore.OnNoSessionToRecover += OnNoSessionToRecover;
+            _pttCore.OnMyPresenceStatusChanged += OnMyPresenceStatusChanged;
+            _pttCore.OnBckgModeNtf += OnBckgModeNtf;
+            _pttCore.OnRecentList += OnRecentList;
+            _pttCore.OnRecentItemDeleted += OnRecentItemDeleted;
+            _pttCore.OnAcquireWakelock += OnAcquireWakelock;
+            _pttCore.OnReleaseWakelock += OnReleaseWakelock;
+            LoginControl.SetEventHandlers(_pttCore);
+        }
+
+        private void ClearOmEventHandlers()
+        {
+            _pttCore.OnControlFlag -= OnControlFlag;
+            _pttCore.OnContactList -= OnContactList;
+            _pttCore.OnInviteToConference -= OnInviteToConference;
+            _pttCore.OnNoSessionToRecover -= OnNoSessionToRecover;
+            _pttCore.OnMyPresenceStatusChanged -= OnMyPresenceStatusChanged;
+            _pttCore.OnBckgModeNtf -= OnBckgModeNtf;
+            _pttCore.OnRecentList -= OnRecentList;
+            _pttCore.OnRecentItemDeleted -= OnRecentItemDeleted;
+            _pttCore.OnAcquireWakelock -= OnAcquireWakelock;
+            _pttCore.OnReleaseWakelock -= OnReleaseWakelock;
+            LoginControl.ClearEventHandlers();
+        }
+
+        private void SetContactListEventHandlers()
+        {
+            _contactlist.OnContactChanged += OnContactChanged;
+        }
+
+        private void ClearContactListEventHandlers()
+        {
+            _contactlist.OnContactChanged -= OnContactChanged;
+        }
+
         private void OnContactList(PttContactList contactList)
         {
             log.Info("OnContactList event received.");
@@ -767,6 +807,11 @@ namespace SecurePttWindowsClient
                     uxSubscribe.ForeColor = Color.OrangeRed;
                 }
             }
+        }
+
+        private void uxSubscribe_Click(object sender, EventArgs e)
+        {
+            SubscribeToServer(SubscribeType.NoContactList);
         }
 
         private void OnBckgModeNtf(EBckgModeNtfResult result, EBckgModeNtfCausality causality)

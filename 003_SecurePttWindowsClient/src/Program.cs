@@ -6,11 +6,9 @@ using System.Security.Cryptography;
 using System.IO;
 
 using Selnoria.SecurePtt;
-using Selnoria.SecurePtt.Common;
 
 using SecurePttWindowsClient.Common;
 using Utils;
-using Utils.Webcam;
 using SecurePttWindowsClient.Properties;
 
 namespace SecurePttWindowsClient

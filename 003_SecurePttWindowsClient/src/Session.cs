@@ -133,6 +133,26 @@ namespace SecurePttWindowsClient
             }
         }
 
+        // The session object whose events are handled; kept apart from _interface, which
+        // DestroySession clears before the handlers are removed.
+        protected PttSession _eventSource;
+
+        protected virtual void SetEventHandlers()
+        {
+            _eventSource = _interface;
+            _eventSource.OnParticipantListChanged += OnParticipantListChanged;
+            _eventSource.OnInviteUsersCnf += OnInviteUsersCnf;
+        }
+
+        protected virtual void ClearEventHandlers()
+        {
+            if (_eventSource == null)
+                return;
+            _eventSource.OnParticipantListChanged -= OnParticipantListChanged;
+            _eventSource.OnInviteUsersCnf -= OnInviteUsersCnf;
+            _eventSource = null;
+        }
+
         public void AddUpdateSessionListItem(PttContact[] contacts)
         {
             foreach (var contactItem in contacts)
