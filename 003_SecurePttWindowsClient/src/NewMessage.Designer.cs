@@ -19,9 +19,9 @@ namespace SecurePttWindowsClient
                 components.Dispose();
             }
             base.Dispose(disposing);
-            MouseWheelRedirector.Detach(uxRecipientsPanel);
-            MouseWheelRedirector.Detach(uxMessage);
-            MouseWheelRedirector.Detach(uxContactList);
+            Utils.MouseWheelRedirector.Detach(uxRecipientsPanel);
+            Utils.MouseWheelRedirector.Detach(uxMessage);
+            Utils.MouseWheelRedirector.Detach(uxContactList);
         }
 
         #region Windows Form Designer generated code
