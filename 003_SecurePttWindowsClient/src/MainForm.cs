@@ -257,6 +257,7 @@ namespace SecurePttWindowsClient
             _pttCore.OnAcquireWakelock += OnAcquireWakelock;
             _pttCore.OnReleaseWakelock += OnReleaseWakelock;
             LoginControl.SetEventHandlers(_pttCore);
+            OffMsgManager.SetEventHandlers(_pttCore);
         }
 
         private void ClearOmEventHandlers()
@@ -272,6 +273,7 @@ namespace SecurePttWindowsClient
             _pttCore.OnAcquireWakelock -= OnAcquireWakelock;
             _pttCore.OnReleaseWakelock -= OnReleaseWakelock;
             LoginControl.ClearEventHandlers();
+            OffMsgManager.ClearEventHandlers();
         }
 
         private void SetContactListEventHandlers()
@@ -331,7 +333,7 @@ namespace SecurePttWindowsClient
             {
                 // The contact RCW is released even when the update throws. Otherwise the COM
                 // reference leaks for every change event.
-                Marshal.ReleaseComObject(contactItem);
+                if (Marshal.IsComObject(contactItem)) Marshal.ReleaseComObject(contactItem);
             }
         }
 
@@ -348,8 +350,8 @@ namespace SecurePttWindowsClient
             if (!soundDevice.IsAudioDevicePresent)
             {
                 sessionIFace.CallHangup();
-                Marshal.ReleaseComObject(originator);
-                Marshal.FinalReleaseComObject(sessionIFace);
+                if (Marshal.IsComObject(originator)) Marshal.ReleaseComObject(originator);
+                if (Marshal.IsComObject(sessionIFace)) Marshal.FinalReleaseComObject(sessionIFace);
                 return;
             }
                       
@@ -359,7 +361,7 @@ namespace SecurePttWindowsClient
             // the COM event source.
             Application.DoEvents();
 
-            Marshal.ReleaseComObject(originator);
+            if (Marshal.IsComObject(originator)) Marshal.ReleaseComObject(originator);
         }
 
         private static void OnNoSessionToRecover()
@@ -536,7 +538,7 @@ namespace SecurePttWindowsClient
 
                 foreach (var com in comList)
                 {
-                    Marshal.FinalReleaseComObject(com);
+                    if (Marshal.IsComObject(com)) Marshal.FinalReleaseComObject(com);
                 }
 
                 return;
@@ -601,7 +603,7 @@ namespace SecurePttWindowsClient
             if (_pttCore != null)
             {
                 ClearOmEventHandlers();
-                Marshal.FinalReleaseComObject(_pttCore);
+                if (Marshal.IsComObject(_pttCore)) Marshal.FinalReleaseComObject(_pttCore);
                 _pttCore = null;
             }
 
@@ -1434,7 +1436,7 @@ namespace SecurePttWindowsClient
                     finally
                     { 
                         // Each contact RCW is released even when adding it fails.
-                        Marshal.ReleaseComObject(contactItem);
+                        if (Marshal.IsComObject(contactItem)) Marshal.ReleaseComObject(contactItem);
                     }
                 }
 
@@ -1838,7 +1840,7 @@ namespace SecurePttWindowsClient
                 // Groups are saved before the list is released, so user changes to groups persist.
                 uxContactList.SaveGroups(groupsConfigFilePath);
                 ClearContactListEventHandlers();
-                Marshal.FinalReleaseComObject(_contactlist);
+                if (Marshal.IsComObject(_contactlist)) Marshal.FinalReleaseComObject(_contactlist);
                 _contactlist = null;
 
             }

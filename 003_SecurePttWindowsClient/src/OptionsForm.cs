@@ -685,6 +685,42 @@ namespace SecurePttWindowsClient
             }
         }
 
+        /// <summary>
+        /// Asks the core for the server's and the user's certificates; each answer lands in its
+        /// picture through OnGetCertificateByRIDCnf.
+        /// </summary>
+        private void GetCertificates()
+        {
+            SPttComLib.PttCom pttCore = MainForm.Instance.PttCore;
+            pttCore.OnGetCertificateByRIDCnf -= OnGetCertificateByRIDCnf;
+            pttCore.OnGetCertificateByRIDCnf += OnGetCertificateByRIDCnf;
+            pttCore.GetCertificateByRID(SPttComLib.EReservedCertificateID.eLastServerCertificate, false);
+            pttCore.GetCertificateByRID(SPttComLib.EReservedCertificateID.eUserCryptCertificate, false);
+            pttCore.GetCertificateByRID(SPttComLib.EReservedCertificateID.eUserSignCertificate, false);
+        }
+
+        private void OnGetCertificateByRIDCnf(Array cert, Array caCert, Array rootCert, SPttComLib.EReservedCertificateID rid)
+        {
+            switch (rid)
+            {
+                case SPttComLib.EReservedCertificateID.eLastServerCertificate:
+                    StoreCertificateDataToTag(uxPicture_ServerCert, cert);
+                    break;
+                case SPttComLib.EReservedCertificateID.eUserCryptCertificate:
+                    StoreCertificateDataToTag(uxPicture_UserCryptCert, cert);
+                    break;
+                case SPttComLib.EReservedCertificateID.eUserSignCertificate:
+                    StoreCertificateDataToTag(uxPicture_UserSignCert, cert);
+                    break;
+            }
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            MainForm.Instance.PttCore.OnGetCertificateByRIDCnf -= OnGetCertificateByRIDCnf;
+            base.OnFormClosed(e);
+        }
+
         private void ShowCertificate(Array data)
         {
             try

@@ -20,14 +20,12 @@ namespace SecurePttWindowsClient
         private readonly Label uxLabelDetailSmall = new Label();
         private readonly FlowLayoutPanel uxLines = new FlowLayoutPanel();
         private string _statusIconKey = string.Empty;
+        private const int MinimumWidth = 180;
 
         public UserDetailItem()
         {
             BackColor = Color.White;
             Padding = new Padding(8, 6, 8, 6);
-            AutoSize = true;
-            AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            MinimumSize = new Size(180, 0);
 
             uxStatusIcon.Size = new Size(16, 16);
             uxStatusIcon.SizeMode = PictureBoxSizeMode.Zoom;
@@ -42,8 +40,6 @@ namespace SecurePttWindowsClient
 
             uxLines.FlowDirection = FlowDirection.TopDown;
             uxLines.WrapContents = false;
-            uxLines.AutoSize = true;
-            uxLines.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             uxLines.Location = new Point(Padding.Left + 22, Padding.Top);
             uxLines.Margin = Padding.Empty;
             foreach (Label label in new[] { uxLabelName, uxLabelStatus, uxLabelDetailLarge, uxLabelDetailSmall })
@@ -56,6 +52,7 @@ namespace SecurePttWindowsClient
 
             Controls.Add(uxStatusIcon);
             Controls.Add(uxLines);
+            FitToLines();
         }
 
         public string UserPttAddr { get; set; }
@@ -97,10 +94,20 @@ namespace SecurePttWindowsClient
             set { SetLine(uxLabelDetailSmall, value); }
         }
 
-        private static void SetLine(Label label, string text)
+        private void SetLine(Label label, string text)
         {
             label.Text = text ?? string.Empty;
             label.Visible = label.Text.Length > 0;
+            FitToLines();
+        }
+
+        /// <summary>
+        /// The item grows or shrinks with its lines at once, also while its menu is open.
+        /// </summary>
+        private void FitToLines()
+        {
+            uxLines.Size = uxLines.GetPreferredSize(Size.Empty);
+            Size = new Size(Math.Max(MinimumWidth, uxLines.Right + Padding.Right), Math.Max(uxStatusIcon.Bottom, uxLines.Bottom) + Padding.Bottom);
         }
 
         /// <summary>

@@ -85,9 +85,12 @@ namespace SecurePttWindowsClient
                 if ((flags & FD_FILESIZE) != 0)
                     size = ((long)BitConverter.ToUInt32(descriptor, offset + 64) << 32) | BitConverter.ToUInt32(descriptor, offset + 68);
 
-                byte[] content = GetFileContents(i, count, size);
+                byte[] content = GetFileContents(i, count);
                 if (content == null)
                     continue;
+                // A memory block may be larger than the file it holds.
+                if (size >= 0 && size < content.Length)
+                    Array.Resize(ref content, (int)size);
 
                 string path = FileUtils.GetUniqueFileName(Path.Combine(folder, name));
                 File.WriteAllBytes(path, content);
@@ -101,7 +104,7 @@ namespace SecurePttWindowsClient
         /// FileContents for one index. The plain IDataObject gives only the first file; the others
         /// are asked for by index through the COM interface of the system's data object.
         /// </summary>
-        private byte[] GetFileContents(int index, int count, long size)
+        private byte[] GetFileContents(int index, int count)
         {
             ComTypes.IDataObject comData = _data as ComTypes.IDataObject;
             if (comData != null)
@@ -119,7 +122,7 @@ namespace SecurePttWindowsClient
                     comData.GetData(ref format, out medium);
                     try
                     {
-                        return ReadMedium(medium, size);
+                        return ReadMedium(medium);
                     }
                     finally
                     {
@@ -135,7 +138,7 @@ namespace SecurePttWindowsClient
             return index == 0 && count == 1 ? ReadAll(_data.GetData(FileContents) as Stream) : null;
         }
 
-        private static byte[] ReadMedium(ComTypes.STGMEDIUM medium, long size)
+        private static byte[] ReadMedium(ComTypes.STGMEDIUM medium)
         {
             if (medium.tymed == ComTypes.TYMED.TYMED_ISTREAM)
             {
@@ -173,10 +176,7 @@ namespace SecurePttWindowsClient
                 IntPtr pointer = GlobalLock(medium.unionmember);
                 try
                 {
-                    long length = GlobalSize(medium.unionmember).ToInt64();
-                    if (size >= 0 && size < length)
-                        length = size;
-                    byte[] content = new byte[length];
+                    byte[] content = new byte[GlobalSize(medium.unionmember).ToInt64()];
                     Marshal.Copy(pointer, content, 0, content.Length);
                     return content;
                 }
@@ -194,6 +194,9 @@ namespace SecurePttWindowsClient
             if (stream == null)
                 return null;
 
+            // The data object hands out the same stream on every request.
+            if (stream.CanSeek)
+                stream.Position = 0;
             MemoryStream content = new MemoryStream();
             stream.CopyTo(content);
             return content.ToArray();

@@ -6,62 +6,51 @@ using System.Windows.Forms;
 namespace SecurePttWindowsClient
 {
     /// <summary>
-    /// A TextBox that shows a hint (WaterMark) while it is empty. The hint is a label laid over the
-    /// text area, not the Text, so Text always holds only what the user typed. It keeps showing
-    /// while the box has the focus, in WaterMarkActiveForeColor, until the first character is typed.
+    /// A TextBox that shows a hint (WaterMark) while it is empty. The hint is drawn over the box
+    /// after the box has painted itself, so Text always holds only what the user typed. It keeps
+    /// showing while the box has the focus, in WaterMarkActiveForeColor, until the first character
+    /// is typed.
     /// </summary>
     public class WatemarkTextBox : TextBox
     {
-        private readonly Label _waterMarkLabel = new Label();
+        private const int WM_PAINT = 0x000F;
+
+        private string _waterMark = string.Empty;
         private Color _waterMarkForeColor = Color.Gray;
         private Color _waterMarkActiveForeColor = Color.Gray;
-
-        public WatemarkTextBox()
-        {
-            _waterMarkLabel.AutoSize = false;
-            _waterMarkLabel.Location = new Point(1, 0);
-            _waterMarkLabel.Padding = Padding.Empty;
-            _waterMarkLabel.Margin = Padding.Empty;
-            _waterMarkLabel.Cursor = Cursors.IBeam;
-            _waterMarkLabel.BackColor = BackColor;
-            _waterMarkLabel.ForeColor = _waterMarkForeColor;
-            // A click on the hint is a click into the box.
-            _waterMarkLabel.MouseDown += delegate { Focus(); };
-            Controls.Add(_waterMarkLabel);
-            UpdateWaterMark();
-        }
+        private Font _waterMarkFont;
 
         [Category("Watermark"), Description("The hint shown while the box is empty")]
         public string WaterMark
         {
-            get { return _waterMarkLabel.Text; }
-            set { _waterMarkLabel.Text = value; }
+            get { return _waterMark; }
+            set { _waterMark = value ?? string.Empty; Invalidate(); }
         }
 
         [Category("Watermark"), Description("The color of the hint while the box does not have the focus")]
         public Color WaterMarkForeColor
         {
             get { return _waterMarkForeColor; }
-            set { _waterMarkForeColor = value; UpdateWaterMark(); }
+            set { _waterMarkForeColor = value; Invalidate(); }
         }
 
         [Category("Watermark"), Description("The color of the hint while the box has the focus")]
         public Color WaterMarkActiveForeColor
         {
             get { return _waterMarkActiveForeColor; }
-            set { _waterMarkActiveForeColor = value; UpdateWaterMark(); }
+            set { _waterMarkActiveForeColor = value; Invalidate(); }
         }
 
-        [Category("Watermark"), Description("The font of the hint")]
+        [Category("Watermark"), Description("The font of the hint; the box's font when not set")]
         public Font WaterMarkFont
         {
-            get { return _waterMarkLabel.Font; }
-            set { _waterMarkLabel.Font = value; }
+            get { return _waterMarkFont ?? Font; }
+            set { _waterMarkFont = value; Invalidate(); }
         }
 
         /// <summary>
         /// TextBox.AutoSize is hidden from the designer; this shows it there. False lets the box
-        /// take any height.
+        /// take any height (Mono keeps a single-line box at its font's height).
         /// </summary>
         [Category("Layout"), Description("Whether the height follows the font")]
         public bool AutoSizeProperty
@@ -70,41 +59,38 @@ namespace SecurePttWindowsClient
             set { AutoSize = value; }
         }
 
-        private void UpdateWaterMark()
+        protected override void WndProc(ref Message m)
         {
-            _waterMarkLabel.ForeColor = Focused ? _waterMarkActiveForeColor : _waterMarkForeColor;
-            _waterMarkLabel.Size = new Size(Math.Max(0, ClientSize.Width - 1), ClientSize.Height);
-            _waterMarkLabel.Visible = TextLength == 0;
+            base.WndProc(ref m);
+
+            if (m.Msg == WM_PAINT && TextLength == 0 && _waterMark.Length > 0)
+            {
+                using (Graphics graphics = CreateGraphics())
+                {
+                    TextRenderer.DrawText(graphics, _waterMark, WaterMarkFont, new Rectangle(1, 0, ClientSize.Width - 1, ClientSize.Height),
+                        Focused ? _waterMarkActiveForeColor : _waterMarkForeColor, BackColor,
+                        TextFormatFlags.Left | TextFormatFlags.Top | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPadding);
+                }
+            }
         }
 
-        protected override void OnTextChanged(EventArgs e)
-        {
-            UpdateWaterMark();
-            base.OnTextChanged(e);
-        }
-
+        // The hint's color follows the focus, and it appears again when the box is emptied.
         protected override void OnGotFocus(EventArgs e)
         {
             base.OnGotFocus(e);
-            UpdateWaterMark();
+            Invalidate();
         }
 
         protected override void OnLostFocus(EventArgs e)
         {
             base.OnLostFocus(e);
-            UpdateWaterMark();
+            Invalidate();
         }
 
-        protected override void OnSizeChanged(EventArgs e)
+        protected override void OnTextChanged(EventArgs e)
         {
-            base.OnSizeChanged(e);
-            UpdateWaterMark();
-        }
-
-        protected override void OnBackColorChanged(EventArgs e)
-        {
-            base.OnBackColorChanged(e);
-            _waterMarkLabel.BackColor = BackColor;
+            Invalidate();
+            base.OnTextChanged(e);
         }
     }
 }

@@ -1,0 +1,19 @@
+// Stand-in for the native engine's attachment (PttAttachment) of an offline message or a session.
+// Messages and sessions come with their own issues, which make these.
+namespace SPttComLib
+{
+    public sealed class PttAttachmentClass : PttAttachment
+    {
+        internal PttAttachmentClass()
+        {
+        }
+
+        public uint Id { get; internal set; }
+        public string FileName { get; internal set; }
+        public string FilePath { get; internal set; }
+        public long FileSize { get; internal set; }
+        public uint Progress { get; internal set; }
+        public EAttachmentState State { get; internal set; }
+        public EAttachmentFailedCausality Causality { get; internal set; }
+    }
+}
