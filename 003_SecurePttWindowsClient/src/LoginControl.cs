@@ -1117,7 +1117,7 @@ namespace SecurePttWindowsClient
         {
             try
             {                                
-                _pttCore.InitializeServices(EAnswerFlags.eAFAutoAnswer, TokenPath, AppVersion, PlatformType,
+                _pttCore.InitializeServices(EAnswerFlags.eAFManualAnswer, TokenPath, AppVersion, PlatformType,
                      PcDataInfo.PcIdentityHash, PcDataInfo.ModelID, PcDataInfo.SystemID);
                 return true;
             }
