@@ -693,6 +693,16 @@ namespace SecurePttWindowsClient
             }
         }
 
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            // Mono opens a node's menu on the right press, before NodeMouseClick selects the node
+            // the menu is for (its Opened handlers read the selection): the press selects it first.
+            TreeNode node = GetNodeAt(e.Location);
+            if (e.Button == MouseButtons.Right && node != null && node.ContextMenuStrip != null)
+                OnNodeMouseClick(new TreeNodeMouseClickEventArgs(node, e.Button, 1, e.X, e.Y));
+            base.OnMouseDown(e);
+        }
+
         protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
         {
             Item item = e.Node as Item;

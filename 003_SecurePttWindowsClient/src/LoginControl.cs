@@ -317,11 +317,19 @@ namespace SecurePttWindowsClient
 
         private void LoginProfiles_Changed(object sender, ListChangedEventArgs e)
         {
+            // Ticking "Sign in automatically" on the password page changes only the profile: the
+            // fields keep what the login goes on with, which OnLoginCompleted stores.
+            if (e.PropertyDescriptor != null && e.PropertyDescriptor.Name == "AutoLogin")
+                return;
             UpdateLoginProfiles();
         }
         private void uxSelectUserProfileDropDown_SelectedIndexChanged(object sender, EventArgs e)
         {
             ProfMng.Instance.SetActiveProfile(uxSelectUserProfileDropDown.SelectedIndex);
+            // The combo box also selects when the first profile is added to the list; a card's
+            // address in the fields stays, as in UpdateLoginProfiles.
+            if (IsCardInserted)
+                return;
             uxUserName.Text = ProfMng.Instance.ActiveProfile.LoginName;
             uxServerAdress.Text = ProfMng.Instance.ActiveProfile.ServerAdress;
         }
@@ -1003,8 +1011,11 @@ namespace SecurePttWindowsClient
             switch (loginState)
             {
                 case ELoginState.Initialized:
+                    // MainForm enables the login page on this state's event, and the auto connect
+                    // reads Connect's Enabled, false while the page is disabled: the event first.
+                    OnLoginStateChanged(new EventArgs());
                     MakeAutoConnectAction();
-                 break;
+                    return;
 
                 case ELoginState.NotConnected:
                     PingService.Enabled = false;

@@ -924,6 +924,11 @@ namespace SecurePttWindowsClient
                     Application.ProductName);
             }
 
+            // Mono saves a setting still at its default as empty, which this string then reads
+            // back; the idle time gets its default again.
+            if (string.IsNullOrEmpty(Properties.Settings.Default.TimeToGoToAwayState))
+                Properties.Settings.Default.TimeToGoToAwayState = (string)Properties.Settings.Default.Properties["TimeToGoToAwayState"].DefaultValue;
+
             Properties.Settings.Default.Save();
         }
 

@@ -327,9 +327,9 @@ namespace SecurePttWindowsClient
                     _buttonResult = DialogResult.No;
                     break;
             }
-            // Disposing the modal form ends ShowDialog in Show. It also disposes the fade timer
-            // through components.
-            _msgBox.Dispose();
+            // Closing the modal form ends ShowDialog in Show. (Mono's modal loop waits on for a
+            // form disposed inside it, leaving its owner disabled.)
+            _msgBox.Close();
         }
 
         /// <summary>

@@ -58,6 +58,10 @@ namespace SecurePttWindowsClient
 
             // expand nodes of notifications
             this.uxSoundNotification.ExpandAll();
+
+            // Mono's drop-down list raises no TextChanged when an item is picked, which the idle
+            // time's Text binding waits for to store the choice.
+            this.comboBox1.SelectedIndexChanged += (sender, e) => this.comboBox1.DataBindings["Text"].WriteValue();
         }
         #endregion
 
@@ -74,35 +78,48 @@ namespace SecurePttWindowsClient
             uxOptions.Items[(Int32)OptionsIndexes.Advanced].Text = Properties.Resources.optAdvanced;
 
             // localize notification part
+            // Mono's TreeNode drops the Name stored in the .resx; the event nodes get it here.
             this.uxSoundNotification.Nodes[0].Text = Properties.Resources.optApplication;
             this.uxSoundNotification.Nodes[0].Nodes[0].Text = Properties.Resources.optWelcome;
             this.uxSoundNotification.Nodes[0].Nodes[0].Tag = Properties.Resources.optWelcomeNote;
+            this.uxSoundNotification.Nodes[0].Nodes[0].Name = "nodeWelcome";
             this.uxSoundNotification.Nodes[0].Nodes[1].Text = Properties.Resources.optSignIn;
             this.uxSoundNotification.Nodes[0].Nodes[1].Tag = Properties.Resources.optSignInNote;
+            this.uxSoundNotification.Nodes[0].Nodes[1].Name = "nodeSignIn";
             this.uxSoundNotification.Nodes[0].Nodes[2].Text = Properties.Resources.optSignOut;
             this.uxSoundNotification.Nodes[0].Nodes[2].Tag = Properties.Resources.optSignOutNote;
+            this.uxSoundNotification.Nodes[0].Nodes[2].Name = "nodeSignOut";
             this.uxSoundNotification.Nodes[0].Nodes[3].Text = Properties.Resources.optNewMessage;
             this.uxSoundNotification.Nodes[0].Nodes[3].Tag = Properties.Resources.optNewMessageNote;
+            this.uxSoundNotification.Nodes[0].Nodes[3].Name = "nodeNewMessage";
 
             this.uxSoundNotification.Nodes[1].Text = Properties.Resources.optConversation;
             this.uxSoundNotification.Nodes[1].Nodes[0].Text = Properties.Resources.optConversationInvite;
             this.uxSoundNotification.Nodes[1].Nodes[0].Tag = Properties.Resources.optConversationInviteNote;
+            this.uxSoundNotification.Nodes[1].Nodes[0].Name = "nodeSessionInvite";
             this.uxSoundNotification.Nodes[1].Nodes[1].Text = Properties.Resources.optConversationClose;
             this.uxSoundNotification.Nodes[1].Nodes[1].Tag = Properties.Resources.optConversationCloseNote;
+            this.uxSoundNotification.Nodes[1].Nodes[1].Name = "nodeSessionClose";
             this.uxSoundNotification.Nodes[1].Nodes[2].Text = Properties.Resources.optTalkburstAssigned;
             this.uxSoundNotification.Nodes[1].Nodes[2].Tag = Properties.Resources.optTalkburstAssignedNote;
+            this.uxSoundNotification.Nodes[1].Nodes[2].Name = "nodeTbAssigned";
             this.uxSoundNotification.Nodes[1].Nodes[3].Text = Properties.Resources.optTalkburstReleased;
             this.uxSoundNotification.Nodes[1].Nodes[3].Tag = Properties.Resources.optTalkburstReleasedNote;
+            this.uxSoundNotification.Nodes[1].Nodes[3].Name = "nodeTbReleased";
             this.uxSoundNotification.Nodes[1].Nodes[4].Text = Properties.Resources.optPictureReceived;
             this.uxSoundNotification.Nodes[1].Nodes[4].Tag = Properties.Resources.optPictureReceivedNote;
+            this.uxSoundNotification.Nodes[1].Nodes[4].Name = "nodePictureReceived";
             this.uxSoundNotification.Nodes[1].Nodes[5].Text = Properties.Resources.optTextMessageReceived;
             this.uxSoundNotification.Nodes[1].Nodes[5].Tag = Properties.Resources.optTextMessageReceivedNote;
+            this.uxSoundNotification.Nodes[1].Nodes[5].Name = "nodeTextReceived";
 
             this.uxSoundNotification.Nodes[2].Text = Properties.Resources.optCall;
             this.uxSoundNotification.Nodes[2].Nodes[0].Text = Properties.Resources.optIncommingCall;
             this.uxSoundNotification.Nodes[2].Nodes[0].Tag = Properties.Resources.optIncommingCallNote;
+            this.uxSoundNotification.Nodes[2].Nodes[0].Name = "nodeIncommingCall";
             this.uxSoundNotification.Nodes[2].Nodes[1].Text = Properties.Resources.optOutgoingCall;
             this.uxSoundNotification.Nodes[2].Nodes[1].Tag = Properties.Resources.optOutgoingCallNote;
+            this.uxSoundNotification.Nodes[2].Nodes[1].Name = "nodeOutgoingCall";
         }
         /// <summary>
         /// Order matters here: the startup flag is read from disk before loading, and the bindings

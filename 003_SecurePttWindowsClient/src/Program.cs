@@ -85,7 +85,9 @@ namespace SecurePttWindowsClient
             }
             catch (ConfigurationErrorsException ex)
             {
-                string filename = ((ConfigurationErrorsException)ex.InnerException).Filename;
+                // .NET names the file in an inner ConfigurationErrorsException, Mono in ex itself
+                // (its inner exception is the XmlException).
+                string filename = (ex.InnerException as ConfigurationErrorsException ?? ex).Filename;
                 MsgBox.Show(null, Resources.SettingsFileCorrupted,
                        Application.ProductName, MsgBox.Buttons.OK, MsgBox.Icon.Warning);
                 File.Delete(filename);

@@ -1,5 +1,6 @@
 // Stand-in for the native engine's attachment (PttAttachment) of an offline message or a session.
-// Messages and sessions come with their own issues, which make these.
+// An offline message's attachment is made by PttComClass.Messages.cs; sessions come with their own
+// issue.
 namespace SPttComLib
 {
     public sealed class PttAttachmentClass : PttAttachment
@@ -15,5 +16,13 @@ namespace SPttComLib
         public uint Progress { get; internal set; }
         public EAttachmentState State { get; internal set; }
         public EAttachmentFailedCausality Causality { get; internal set; }
+
+        /// <summary>
+        /// The attachment as it is now, for an event: the engine goes on changing its own.
+        /// </summary>
+        internal PttAttachmentClass Copy()
+        {
+            return (PttAttachmentClass)MemberwiseClone();
+        }
     }
 }

@@ -13,7 +13,8 @@ namespace SPttComLib
     {
         // A client that stopped without logging out no longer refreshes "seen": offline after this.
         private static readonly TimeSpan OnlineFor = TimeSpan.FromSeconds(10);
-        // IPttContact.LastSeen of a user never seen (the OLE zero date).
+        // IPttContact.LastSeen of a user online or never seen (the OLE zero date); the client shows
+        // "Online" for it (PTTuser.GetLastSeenString), and when an offline user was last seen.
         private static readonly DateTime NeverSeen = new DateTime(1899, 12, 30, 0, 0, 0, DateTimeKind.Utc);
 
         private PttContactListClass _contacts;
@@ -46,7 +47,7 @@ namespace SPttComLib
                     ParseOr(presence.Get("method"), ELoginMethodType.eUnknownLMT),
                     online ? EConnectionStatusTypes.eOnline : EConnectionStatusTypes.eOffline,
                     ParseOr(presence.Get("presence"), EPresenceStatusTypes.eUnknownPST),
-                    seen);
+                    online ? NeverSeen : seen) { SessionStatus = SessionStatusOf(address) };
             }).ToList());
         }
 

@@ -335,9 +335,10 @@ namespace SPttComLib
             }
             _step = LoginStep.LoggedIn;
             PostState(EConnectionState.eReconnectConnectedCS);
-            // A long reconnect subscribes again (LoginControl.OnConnectionStateChanged); the
-            // subscription is served now that the server is back.
-            if (aLongReconnect && _mask.HasFlag(ESubscribeType.eContactListChangeST))
+            // The client drops its contact list while not logged in (MainForm.IsUserOnline), so
+            // the list comes again after any reconnect; a long one subscribes again first
+            // (LoginControl.OnConnectionStateChanged).
+            if (_mask.HasFlag(ESubscribeType.eContactListChangeST))
                 SendContactList();
         }
 

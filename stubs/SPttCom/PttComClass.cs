@@ -133,11 +133,13 @@ namespace SPttComLib
 
         public void InitializeServices(EAnswerFlags aAnsweringMode, string aTokenPath, string aVersion, string aClientPlatform, string aPcIdentityHash, string aModelId, string aSystemId)
         {
+            _tokenPath = (aTokenPath ?? string.Empty).Replace('\\', Path.DirectorySeparatorChar);
             Initialize(aVersion, aClientPlatform);
         }
 
         public void InitializeServices(EAnswerFlags aAnsweringMode, string aTokenPath, string aVersion, string aClientPlatform, string aDeviceId)
         {
+            _tokenPath = (aTokenPath ?? string.Empty).Replace('\\', Path.DirectorySeparatorChar);
             Initialize(aVersion, aClientPlatform);
         }
 
@@ -175,6 +177,8 @@ namespace SPttComLib
             Interlocked.Exchange(ref _tickQueued, 0);
             CheckCard();
             PollServer();
+            PollSessions();
+            PollMessages();
         }
 
         #region Members the client never calls

@@ -29,7 +29,7 @@ namespace SPttComLib
         public ELoginMethodType LoginMethodType { get; private set; }
         public EConnectionStatusTypes ConnectionStatus { get; private set; }
         /// <summary>
-        /// No flag set while the user is in no session (sessions come with their own stand-in).
+        /// No flag set while the user is in no call (see PttComClass.Sessions.cs).
         /// </summary>
         public EUserSessionStatusTypes SessionStatus { get; internal set; }
         public EPresenceStatusTypes PresenceStatus { get; private set; }

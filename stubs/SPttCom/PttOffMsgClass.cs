@@ -1,5 +1,5 @@
-// Stand-in for the native engine's offline message (PttOffMsg): one message as the engine holds it.
-// Messages come with their own issue, which makes these.
+// Stand-in for the native engine's offline message (PttOffMsg): one message as the engine holds it,
+// made by PttComClass.Messages.cs.
 using System;
 using System.Collections.Generic;
 
@@ -31,6 +31,25 @@ namespace SPttComLib
         public EOffMsgSec SecurityState { get; internal set; }
         public EOffMsgSignStatus GetSignStatus { get; internal set; }
         internal List<PttAttachment> Attachments { get; private set; }
+
+        /// <summary>
+        /// True for a message the server keeps in the user's box; false for one only this engine
+        /// holds (unsent, or one that could not be sent).
+        /// </summary>
+        internal bool OnServer { get; set; }
+
+        /// <summary>
+        /// The id of the other copy of the message: in the recipient's inbox for a sent message, in
+        /// the sender's sent box for a received one.
+        /// </summary>
+        internal uint Peer { get; set; }
+
+        /// <summary>
+        /// The sender's signature (base64) and the thumbprint of the certificate it was made with;
+        /// empty for an unsigned message.
+        /// </summary>
+        internal string Signature { get; set; }
+        internal string Signer { get; set; }
 
         public uint AttachmentsCount
         {

@@ -1,5 +1,5 @@
 // Stand-in for the native engine's recent list item (PttRecentListItem), an element of the
-// OnRecentList array. Recents come with their own issue, which makes these.
+// OnRecentList array (see PttComClass.Recents.cs).
 using System;
 
 namespace SPttComLib

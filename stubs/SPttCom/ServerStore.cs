@@ -5,6 +5,8 @@
 //   version.txt                    the newest client release (OnNewAppVersionAvailable)
 //   users/<address>/account.txt    an account: nick, password, whether it was given a card
 //   users/<address>/presence.txt   its connection, presence, client type, login method, last seen
+//   users/<address>/recents.txt    its recent list (PttComClass.Recents.cs)
+//   sessions/<id>/session.txt      a call or conference: its members and their part (SessionRecord)
 //   cards/<name>.card              smart cards handed out (copied by hand into a client's card file)
 // Text files hold "key=value" lines; lines starting with "#" are comments and are kept on rewrite.
 using System;

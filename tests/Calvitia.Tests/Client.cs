@@ -21,12 +21,29 @@ namespace Calvitia.Tests
         /// <summary>The button (its tag: Ok, Yes, No, Cancel...) that answers the next message boxes.</summary>
         public string Answer = "Ok";
         private readonly System.Windows.Forms.Timer _msgBoxWatch = new System.Windows.Forms.Timer { Interval = 50 };
+        private readonly List<Func<Form, bool>> _dialogAnswers = new List<Func<Form, bool>>();
 
-        public Client()
+        public Client() : this(null)
+        {
+        }
+
+        /// <param name="beforeStart">Runs on the fresh settings and profiles before the main window
+        /// is created, as what a user saved in an earlier run.</param>
+        public Client(Action beforeStart)
         {
             Environment.SetEnvironmentVariable("SPTT_SERVER_DIR", ServerDir);
-            Environment.SetEnvironmentVariable("SPTT_CARD_FILE", Path.Combine(ServerDir, "reader", "card.txt"));
-            SecurePttWindowsClient.Properties.Settings.Default.Reset();
+            // Beside the server folder, which gets its seed at boot only while it is empty.
+            Environment.SetEnvironmentVariable("SPTT_CARD_FILE", ServerDir + ".card");
+            // Mono's Reset keeps the values user.config holds, and MainForm's first-start Upgrade
+            // reloads them from it: each setting is set to its default, and saved.
+            var settings = SecurePttWindowsClient.Properties.Settings.Default;
+            foreach (System.Configuration.SettingsProperty property in settings.Properties)
+                settings[property.Name] = System.ComponentModel.TypeDescriptor.GetConverter(property.PropertyType)
+                    .ConvertFromInvariantString((string)property.DefaultValue);
+            ProfMng.Instance.Profiles.Clear();
+            if (beforeStart != null)
+                beforeStart();
+            settings.Save();
             _msgBoxWatch.Tick += AnswerMsgBoxes;
             _msgBoxWatch.Start();
             Form = new MainForm();
@@ -39,14 +56,68 @@ namespace Calvitia.Tests
             get { return Form.LoginControlModule; }
         }
 
-        public void LogIn(string user, string password)
+        /// <summary>
+        /// Fills the login page and clicks Connect.
+        /// </summary>
+        public void Connect(string user, string server = "ptt.local")
         {
             Field<TextBox>(Login, "uxUserName").Text = user;
-            Field<TextBox>(Login, "uxServerAdress").Text = "ptt.local";
+            Field<TextBox>(Login, "uxServerAdress").Text = server;
             Field<Button>(Login, "uxButtonConnect").PerformClick();
+        }
+
+        public void LogIn(string user, string password)
+        {
+            Connect(user);
             WaitFor(() => Login.LoginState == LoginControl.ELoginState.EnteringPassword);
             Field<TextBox>(Login, "uxUserPassword").Text = password;
             Field<Button>(Login, "uxButtonPasswordOk").PerformClick();
+        }
+
+        /// <summary>
+        /// The other party of a two-party job: a second engine on this client's server folder,
+        /// logged in as user with password through the interop API; prepare may hook its events
+        /// first. Log it out at the end.
+        /// </summary>
+        public static SPttComLib.PttComClass LogInOther(string user, string password, Action<SPttComLib.PttComClass> prepare = null)
+        {
+            var other = new SPttComLib.PttComClass();
+            if (prepare != null)
+                prepare(other);
+            bool asked = false, logged = false;
+            other.OnLoginWithPassword += (certificate, caCert, rootCert, hash, gridPos, gridData) => asked = true;
+            other.OnLoginCompleted += (nick, result, cause, link) => logged = result == SPttComLib.ELoginProtocolResult.eOkLPR;
+            other.InitializeServices(SPttComLib.EAnswerFlags.eAFManualAnswer, string.Empty, MainForm.InfoVersion, "Windows", string.Empty, string.Empty, string.Empty);
+            other.Login(user + "@ptt.local:5063", false, string.Empty);
+            WaitFor(() => asked);
+            other.LoginWithPassword(true, password);
+            WaitFor(() => logged);
+            return other;
+        }
+
+        /// <summary>
+        /// Answers the next form of type T the client shows (a dialog, often modal): answer gets it
+        /// once it is visible and closes it.
+        /// </summary>
+        public void Answering<T>(Action<T> answer) where T : Form
+        {
+            Answering<T>(dialog => true, answer);
+        }
+
+        /// <summary>
+        /// As Answering, once when holds for the visible form: a later step of a dialog that stays
+        /// open.
+        /// </summary>
+        public void Answering<T>(Func<T, bool> when, Action<T> answer) where T : Form
+        {
+            _dialogAnswers.Add(form =>
+            {
+                T dialog = form as T;
+                if (dialog == null || !dialog.Visible || !when(dialog))
+                    return false;
+                answer(dialog);
+                return true;
+            });
         }
 
         public static T Field<T>(object owner, string name)
@@ -78,10 +149,23 @@ namespace Calvitia.Tests
             }
         }
 
+        /// <summary>Runs the client's message loop for a while (to see that nothing comes).</summary>
+        public static void Pump(int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            WaitFor(() => DateTime.Now > end, milliseconds + 1000);
+        }
+
         private void AnswerMsgBoxes(object sender, EventArgs e)
         {
             foreach (Form form in Application.OpenForms)
             {
+                Func<Form, bool> dialogAnswer = _dialogAnswers.Find(answer => answer(form));
+                if (dialogAnswer != null)
+                {
+                    _dialogAnswers.Remove(dialogAnswer);
+                    return;
+                }
                 MsgBox box = form as MsgBox;
                 if (box == null || !box.Visible)
                     continue;
@@ -104,8 +188,13 @@ namespace Calvitia.Tests
         {
             if (!Form.IsDisposed)
                 Form.DoClose();
+            // The login page listens to the profiles for the life of a process, which holds one
+            // main window; a test process holds one after another.
+            ProfMng.Instance.Profiles.ListChanged -= (System.ComponentModel.ListChangedEventHandler)Delegate.CreateDelegate(
+                typeof(System.ComponentModel.ListChangedEventHandler), Login, "LoginProfiles_Changed");
             _msgBoxWatch.Dispose();
             try { Directory.Delete(ServerDir, true); } catch (IOException) { }
+            File.Delete(ServerDir + ".card");
         }
     }
 }
