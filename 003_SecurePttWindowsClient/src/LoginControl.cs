@@ -824,7 +824,8 @@ namespace SecurePttWindowsClient
             {
                 X509Certificate2UI.DisplayCertificate(_certificateX509);
             }
-            catch (ArgumentNullException exception)
+            // Mono has no certificate dialog: DisplayCertificate throws NotImplementedException there.
+            catch (Exception exception) when (exception is ArgumentNullException || exception is NotImplementedException)
             {
                 log.ErrorFormat("DisplayCertificate exception: {0}", exception.ToString());
                 string text = string.Format(Resources.UnableToDisplayCertificate, exception.Message);

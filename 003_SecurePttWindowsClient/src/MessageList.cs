@@ -145,7 +145,8 @@ namespace SecurePttWindowsClient
                 // reported to the user, and any other exception is passed on to the caller.
                 X509Certificate2UI.DisplayCertificate(new X509Certificate2((Byte[])data), Handle);
             }
-            catch (ArgumentNullException ex)
+            // Mono has no certificate dialog: DisplayCertificate throws NotImplementedException there.
+            catch (Exception ex) when (ex is ArgumentNullException || ex is NotImplementedException)
             {
                 var strError = string.Format(Resources.UnableToDisplayCertificate, ex.Message);
                 MsgBox.Show(this, strError, Text, MsgBox.Buttons.OK, MsgBox.Icon.Exclamation);

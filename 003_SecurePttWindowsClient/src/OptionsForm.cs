@@ -746,7 +746,8 @@ namespace SecurePttWindowsClient
                 // throws InvalidCastException, which is not caught here.
                 X509Certificate2UI.DisplayCertificate(new X509Certificate2((byte[])data), this.Handle);
             }
-            catch (ArgumentNullException ex)
+            // Mono has no certificate dialog: DisplayCertificate throws NotImplementedException there.
+            catch (Exception ex) when (ex is ArgumentNullException || ex is NotImplementedException)
             {
                 string _message = string.Format(global::SecurePttWindowsClient.Properties.Resources.UnableToDisplayCertificate, ex.Message);
                 MsgBox.Show(this, _message, this.Text, MsgBox.Buttons.OK, MsgBox.Icon.Exclamation);

@@ -970,7 +970,8 @@ namespace SPttComLib
         private PttOffMsgClass ReadMessage(uint id)
         {
             var values = _server.Read(MessageFile(_address, id));
-            if (values == null)
+            string text;
+            if (values == null || !TryText(values.Get("text"), out text))
                 return null;
             var signature = values.Get("signature");
             var msg = new PttOffMsgClass
@@ -982,7 +983,7 @@ namespace SPttComLib
                 FromNick = values.Get("fromnick"),
                 ToAddr = values.Get("to"),
                 ToNick = values.Get("tonick"),
-                Text = Encoding.UTF8.GetString(Convert.FromBase64String(values.Get("text"))),
+                Text = text,
                 Signature = signature,
                 Signer = values.Get("signer"),
                 SecurityState = signature.Length > 0 ? EOffMsgSec.ESigned : EOffMsgSec.eOffMsgSecNone,
@@ -1006,6 +1007,23 @@ namespace SPttComLib
                 msg.Attachments.Add(att);
             }
             return msg;
+        }
+
+        /// <summary>
+        /// A stored text (base64 of UTF-8); false when it is not one, and the message is left out.
+        /// </summary>
+        private static bool TryText(string value, out string text)
+        {
+            try
+            {
+                text = Encoding.UTF8.GetString(Convert.FromBase64String(value));
+                return true;
+            }
+            catch (FormatException)
+            {
+                text = null;
+                return false;
+            }
         }
 
         private static void ApplyTimes(PttOffMsgClass msg, Dictionary<string, string> values)

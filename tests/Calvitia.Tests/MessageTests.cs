@@ -445,5 +445,36 @@ namespace Calvitia.Tests
                 }
             }
         }
+
+        [Fact]
+        public void AMessageWhoseAttachmentCannotBeUploadedStaysUnsentUntilDeleted()
+        {
+            using (var client = new Client())
+            {
+                Alice.LogInWithToken(client);
+                using (var bob = new Bob())
+                {
+                    var list = Alice.OpenMessageList();
+                    var form = Alice.WriteToBob(client);
+                    var gone = Alice.TempFile("gone.txt", 10);
+                    var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { gone }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+                    Client.Call(form, "AddAttachmentDragDrop", form, drop);
+                    File.Delete(gone);
+                    Alice.SendButton(form).PerformClick();
+                    var unsent = Client.Field<ListView>(list, "uxUnsentMessages");
+                    Client.WaitFor(() => unsent.Items.Count == 1 && ((MessageListItem)unsent.Items[0]).Attachments[0].State == EAttachmentState.eUploadFailedAS);
+                    Assert.Equal(1u, OffMsgManager.Instance.PttCore.MsgBox.UnsendCount);
+
+                    Client.Call(list, "uxTabButton_Click", Client.Field<Control>(list, "uxTabButtonUnsent"), EventArgs.Empty);
+                    unsent.Items[0].Selected = true;
+                    client.Answer = "Yes";
+                    Client.Call(list, "uxTsButtonDelete_Click", Client.Field<ToolStripButton>(list, "uxTsButtonDelete"), EventArgs.Empty);
+                    Assert.Equal(0, unsent.Items.Count);
+                    Assert.Equal(0u, OffMsgManager.Instance.PttCore.MsgBox.UnsendCount);
+                    Client.Pump(1500);
+                    Assert.Empty(bob.NewMessages);
+                }
+            }
+        }
     }
 }

@@ -105,5 +105,25 @@ namespace Calvitia.Tests
                 }
             }
         }
+
+        [Fact]
+        public void ACardUsersTokenIsTheCardOpenedWithItsPin()
+        {
+            using (var client = new Client(CardLoginTests.InsertCard))
+            {
+                CardLoginTests.EnterPin(client, "1234");
+                Client.WaitFor(() => Alice.Showing("uxPanelPIN"));
+                Client.Field<TextBox>(Alice.TokenForm, "uxTextBoxPIN").Text = "9999";
+                Client.Field<Button>(Alice.TokenForm, "uxButtonPINOk").PerformClick();
+                Client.WaitFor(() => Alice.Showing("uxPanelMessage"));
+                Assert.Equal(Resources.ChangePIN_WrongPIN, Alice.TokenMessage);
+                Client.Field<Button>(Alice.TokenForm, "uxMessageOk").PerformClick();
+                Assert.True(Alice.Showing("uxPanelPIN"));
+                Client.Field<TextBox>(Alice.TokenForm, "uxTextBoxPIN").Text = "1234";
+                Client.Field<Button>(Alice.TokenForm, "uxButtonPINOk").PerformClick();
+                Client.WaitFor(() => OffMsgManager.Instance.UsedToken == EOffMsgsTokenType.eHwOffMsgTokenType);
+                Assert.True(File.Exists(Path.Combine(client.ServerDir, "users", "carol@ptt.local", "certificate.pem")));
+            }
+        }
     }
 }

@@ -387,6 +387,10 @@ namespace SecurePttWindowsClient.OffMsgModule
 
         private void ShowTooltip(string title, string message)
         {
+            // A row still being built (a failed upload's row made for the details pane) is on no
+            // form yet and has nowhere to show the balloon; Mono's ToolTip.Show throws there.
+            if (FindForm() == null)
+                return;
             uxMessageToolTip.ToolTipTitle = title;
             // The title must be set before Show. The balloon points at the progress bar and closes
             // after 3000 ms.
