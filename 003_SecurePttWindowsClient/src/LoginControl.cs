@@ -824,8 +824,12 @@ namespace SecurePttWindowsClient
             {
                 X509Certificate2UI.DisplayCertificate(_certificateX509);
             }
-            // Mono has no certificate dialog: DisplayCertificate throws NotImplementedException there.
-            catch (Exception exception) when (exception is ArgumentNullException || exception is NotImplementedException)
+            catch (NotImplementedException)
+            {
+                // Mono has no certificate dialog.
+                MsgBox.ShowCertificate(MainForm.Instance, _certificateX509, this.Text);
+            }
+            catch (ArgumentNullException exception)
             {
                 log.ErrorFormat("DisplayCertificate exception: {0}", exception.ToString());
                 string text = string.Format(Resources.UnableToDisplayCertificate, exception.Message);

@@ -145,8 +145,12 @@ namespace SecurePttWindowsClient
                 // reported to the user, and any other exception is passed on to the caller.
                 X509Certificate2UI.DisplayCertificate(new X509Certificate2((Byte[])data), Handle);
             }
-            // Mono has no certificate dialog: DisplayCertificate throws NotImplementedException there.
-            catch (Exception ex) when (ex is ArgumentNullException || ex is NotImplementedException)
+            catch (NotImplementedException)
+            {
+                // Mono has no certificate dialog.
+                MsgBox.ShowCertificate(this, new X509Certificate2((Byte[])data), Text);
+            }
+            catch (ArgumentNullException ex)
             {
                 var strError = string.Format(Resources.UnableToDisplayCertificate, ex.Message);
                 MsgBox.Show(this, strError, Text, MsgBox.Buttons.OK, MsgBox.Icon.Exclamation);

@@ -339,6 +339,17 @@ namespace SecurePttWindowsClient
         /// three heights. Example: a 300×40 label with text measuring 300×120 gives a form 88 px
         /// taller and no wider. message must not be null.
         /// </summary>
+        /// <summary>
+        /// Where the system has no certificate dialog (Mono), the certificate's main fields are
+        /// shown in a message box.
+        /// </summary>
+        public static DialogResult ShowCertificate(Control parent, System.Security.Cryptography.X509Certificates.X509Certificate2 certificate, string title)
+        {
+            string text = string.Join(Environment.NewLine, certificate.Subject, certificate.Issuer,
+                certificate.NotBefore + " - " + certificate.NotAfter, certificate.Thumbprint);
+            return Show(parent, text, title, Buttons.OK, Icon.Info);
+        }
+
         private static Size MessageSize(string message)
         {
             SizeF size = new SizeF(0, 0);

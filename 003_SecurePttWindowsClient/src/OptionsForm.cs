@@ -746,8 +746,12 @@ namespace SecurePttWindowsClient
                 // throws InvalidCastException, which is not caught here.
                 X509Certificate2UI.DisplayCertificate(new X509Certificate2((byte[])data), this.Handle);
             }
-            // Mono has no certificate dialog: DisplayCertificate throws NotImplementedException there.
-            catch (Exception ex) when (ex is ArgumentNullException || ex is NotImplementedException)
+            catch (NotImplementedException)
+            {
+                // Mono has no certificate dialog.
+                MsgBox.ShowCertificate(this, new X509Certificate2((byte[])data), this.Text);
+            }
+            catch (ArgumentNullException ex)
             {
                 string _message = string.Format(global::SecurePttWindowsClient.Properties.Resources.UnableToDisplayCertificate, ex.Message);
                 MsgBox.Show(this, _message, this.Text, MsgBox.Buttons.OK, MsgBox.Icon.Exclamation);
