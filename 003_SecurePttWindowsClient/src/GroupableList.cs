@@ -1399,6 +1399,12 @@ namespace SecurePttWindowsClient
                         item.ItemType = currentItem.ItemType;
                         item.ContextMenuStrip = currentItem.ContextMenuStrip;
 
+                        // A clone of the update takes the copy's place, since item itself goes to
+                        // the visible nodes.
+                        TreeNode parent = currentItem.Parent ?? _unfiltered;
+                        parent.Nodes.Insert(currentItem.Index, (Item)item.Clone());
+                        currentItem.Remove();
+
                         updated = true;
                     }
                 }

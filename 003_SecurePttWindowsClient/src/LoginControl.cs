@@ -321,6 +321,11 @@ namespace SecurePttWindowsClient
             // fields keep what the login goes on with, which OnLoginCompleted stores.
             if (e.PropertyDescriptor != null && e.PropertyDescriptor.Name == "AutoLogin")
                 return;
+            // The page shows the active profile only. Mono's drop-down moves the check box binding
+            // to the chosen profile before SelectedIndexChanged makes it active, and the binding's
+            // write-back (AutoLogin false clears the credentials) must not select the old one again.
+            if (e.ListChangedType == ListChangedType.ItemChanged && e.NewIndex != ProfMng.Instance.ActiveProfileIndex)
+                return;
             UpdateLoginProfiles();
         }
         private void uxSelectUserProfileDropDown_SelectedIndexChanged(object sender, EventArgs e)

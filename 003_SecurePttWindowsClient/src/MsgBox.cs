@@ -333,13 +333,6 @@ namespace SecurePttWindowsClient
         }
 
         /// <summary>
-        /// This grows or shrinks the form by how far the measured text differs from the label's
-        /// designer size, plus 8 px of height. Text under 150 characters is measured within the
-        /// label width and four label heights. Longer text is measured within twice the width and
-        /// three heights. Example: a 300×40 label with text measuring 300×120 gives a form 88 px
-        /// taller and no wider. message must not be null.
-        /// </summary>
-        /// <summary>
         /// Where the system has no certificate dialog (Mono), the certificate's main fields are
         /// shown in a message box.
         /// </summary>
@@ -350,6 +343,13 @@ namespace SecurePttWindowsClient
             return Show(parent, text, title, Buttons.OK, Icon.Info);
         }
 
+        /// <summary>
+        /// This grows or shrinks the form by how far the measured text differs from the label's
+        /// designer size, plus 8 px of height. Text under 150 characters is measured within the
+        /// label width and four label heights. Longer text is measured within twice the width and
+        /// three heights. Example: a 300×40 label with text measuring 300×120 gives a form 88 px
+        /// taller and no wider. message must not be null.
+        /// </summary>
         private static Size MessageSize(string message)
         {
             SizeF size = new SizeF(0, 0);

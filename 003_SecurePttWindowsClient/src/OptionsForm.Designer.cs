@@ -200,6 +200,7 @@ namespace SecurePttWindowsClient
             this.uxLpAutoLogin.BackColor = System.Drawing.Color.Transparent;
             this.uxLpAutoLogin.Name = "uxLpAutoLogin";
             this.uxLpAutoLogin.UseVisualStyleBackColor = false;
+            this.uxLpAutoLogin.CheckedChanged += new System.EventHandler(this.uxLpAutoLogin_CheckedChanged);
             // 
             // label1
             // 
@@ -216,6 +217,7 @@ namespace SecurePttWindowsClient
             resources.ApplyResources(this.uxLpServerPort, "uxLpServerPort");
             this.uxLpServerPort.Name = "uxLpServerPort";
             this.uxLpServerPort.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnlyNumericFormatInput);
+            this.uxLpServerPort.Validating += new System.ComponentModel.CancelEventHandler(this.ValidateServerPort);
             // 
             // label16
             // 
@@ -226,6 +228,8 @@ namespace SecurePttWindowsClient
             // 
             resources.ApplyResources(this.uxLpServerAdress, "uxLpServerAdress");
             this.uxLpServerAdress.Name = "uxLpServerAdress";
+            this.uxLpServerAdress.Validating += new System.ComponentModel.CancelEventHandler(this.ValidateServerDomain);
+            this.uxLpServerAdress.Validated += new System.EventHandler(this.TrimWhitespaces);
             // 
             // label15
             // 
@@ -236,6 +240,7 @@ namespace SecurePttWindowsClient
             // 
             resources.ApplyResources(this.uxLpLoginName, "uxLpLoginName");
             this.uxLpLoginName.Name = "uxLpLoginName";
+            this.uxLpLoginName.Validated += new System.EventHandler(this.TrimWhitespaces);
             // 
             // label14
             // 
@@ -246,6 +251,7 @@ namespace SecurePttWindowsClient
             // 
             resources.ApplyResources(this.uxLpProfileName, "uxLpProfileName");
             this.uxLpProfileName.Name = "uxLpProfileName";
+            this.uxLpProfileName.Validating += new System.ComponentModel.CancelEventHandler(this.ValidateProfileName);
             // 
             // uxLoginProfilesList
             // 

@@ -12,20 +12,29 @@ namespace Calvitia.Tests
         {
             using (var client = new Client(() =>
             {
-                ProfMng.Instance.Profiles.Add(new ProfMng.UserProfile("Work", "alice", "ptt.local", "5063", string.Empty, string.Empty));
+                ProfMng.Instance.Profiles.Add(new ProfMng.UserProfile("Work", "alice", "ptt.local", "5063", "alice123", string.Empty));
+                ProfMng.Instance.Profiles[0].AutoLogin = true;
                 ProfMng.Instance.Profiles.Add(new ProfMng.UserProfile("Home", "bob", "ptt.local:5063", "5063", string.Empty, string.Empty));
-                ProfMng.Instance.SetActiveProfile(1);
+                ProfMng.Instance.SetActiveProfile(0);
             }))
             {
                 var profiles = Client.Field<ComboBox>(client.Login, "uxSelectUserProfileDropDown");
                 Assert.True(profiles.Visible);
+                Assert.Equal(0, profiles.SelectedIndex);
+                Assert.Equal("alice", Client.Field<TextBox>(client.Login, "uxUserName").Text);
+                // The password page's check box, bound to the profiles' AutoLogin, as once that page was shown.
+                Assert.NotEqual(System.IntPtr.Zero, Client.Field<CheckBox>(client.Login, "uxAutoLoginCheckBox").Handle);
+
+                profiles.SelectedIndex = 1;
                 Assert.Equal(1, profiles.SelectedIndex);
                 Assert.Equal("bob", Client.Field<TextBox>(client.Login, "uxUserName").Text);
+                Assert.Equal("ptt.local:5063", Client.Field<TextBox>(client.Login, "uxServerAdress").Text);
+                Assert.Equal("Home", ProfMng.Instance.ActiveProfile.ProfileName);
 
                 profiles.SelectedIndex = 0;
                 Assert.Equal("alice", Client.Field<TextBox>(client.Login, "uxUserName").Text);
-                Assert.Equal("ptt.local", Client.Field<TextBox>(client.Login, "uxServerAdress").Text);
                 Assert.Equal("Work", ProfMng.Instance.ActiveProfile.ProfileName);
+                Assert.Equal("alice123", ProfMng.Instance.ActiveProfile.LoginPassword);
             }
         }
 
