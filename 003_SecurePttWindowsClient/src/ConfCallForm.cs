@@ -58,6 +58,7 @@ namespace SecurePttWindowsClient
         private Button uxRetry;
         private Button uxMuteMicrophone;
         private Button uxMuteSpeaker;
+        private Button uxHold;
         private Button uxAddParticipants;
         private Panel uxVolumePanel;
         private TrackBar uxVolumeMicrophone;
@@ -207,6 +208,10 @@ namespace SecurePttWindowsClient
             uxRetry.Enabled = active && _formView == FormViews.NotInCall;
             uxMuteMicrophone.Enabled = active && inCall;
             uxMuteSpeaker.Enabled = active && inCall;
+            // A held call is taken back with the same button.
+            uxHold.Enabled = active && (inCall || _formView == FormViews.OnHold);
+            uxHold.Image = !uxHold.Enabled ? Resources.ic_call_action_hold_dis
+                : _formView == FormViews.OnHold ? Resources.ic_call_action_hold_on : Resources.ic_call_action_hold_off;
             uxAddParticipants.Enabled = active && (inCall || _formView == FormViews.OnHold);
             uxAddParticipants.Image = uxAddParticipants.Enabled ? Resources.ic_call_action_add_participants : Resources.ic_call_action_add_participants_dis;
             uxVolumePanel.Enabled = !_disabled;
@@ -511,6 +516,15 @@ namespace SecurePttWindowsClient
         }
 
         /// <summary>
+        /// Puts the call on hold, or takes a held call back (the engine then holds the other
+        /// call); the session's call state then switches the view.
+        /// </summary>
+        private void uxHold_Click(object sender, EventArgs e)
+        {
+            _session.SetSessionActive(_formView == FormViews.OnHold);
+        }
+
+        /// <summary>
         /// The picker marks who is already in the session; the chosen contacts are invited into
         /// this call under its current conference name. Only one picker is open at a time.
         /// </summary>
@@ -577,6 +591,7 @@ namespace SecurePttWindowsClient
             this.uxRetry = new Button();
             this.uxMuteMicrophone = new Button();
             this.uxMuteSpeaker = new Button();
+            this.uxHold = new Button();
             this.uxAddParticipants = new Button();
             this.uxVolumePanel = new Panel();
             this.uxVolumeMicrophone = new TrackBar();
@@ -642,6 +657,7 @@ namespace SecurePttWindowsClient
             this.uxButtonsPanel.Controls.Add(this.uxRetry);
             this.uxButtonsPanel.Controls.Add(this.uxMuteMicrophone);
             this.uxButtonsPanel.Controls.Add(this.uxMuteSpeaker);
+            this.uxButtonsPanel.Controls.Add(this.uxHold);
             this.uxButtonsPanel.Controls.Add(this.uxAddParticipants);
             this.uxButtonsPanel.Name = "uxButtonsPanel";
             // 
@@ -653,6 +669,7 @@ namespace SecurePttWindowsClient
             InitializeButton(this.uxRetry, "uxRetry", Resources.Retry, null, this.uxRetry_Click);
             InitializeButton(this.uxMuteMicrophone, "uxMuteMicrophone", "Microphone", Resources.ic_call_action_mute_mic_off, this.uxMuteMicrophone_Click);
             InitializeButton(this.uxMuteSpeaker, "uxMuteSpeaker", "Speaker", Resources.ic_call_action_mute_speaker_off, this.uxMuteSpeaker_Click);
+            InitializeButton(this.uxHold, "uxHold", "Hold", Resources.ic_call_action_hold_off, this.uxHold_Click);
             InitializeButton(this.uxAddParticipants, "uxAddParticipants", Resources.CallConference, Resources.ic_call_action_add_participants, this.uxAddParticipants_Click);
             // 
             // uxVolumePanel

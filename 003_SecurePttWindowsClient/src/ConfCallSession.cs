@@ -179,6 +179,20 @@ namespace SecurePttWindowsClient
         }
 
 
+        /// <summary>
+        /// false puts the call on hold, true takes it back.
+        /// </summary>
+        public void SetSessionActive(bool active)
+        {
+            if (_interface == null)
+            {
+                log.Error("COM interface is null.");
+                return;
+            }
+
+            _interface.SetSessionActive(active);
+        }
+
         private string GenerateUniquePictureFilePath()
         {
             // The file always gets a .jpg extension, whatever coding the picture arrived with.

@@ -246,7 +246,7 @@ namespace Calvitia.Tests
         }
 
         [Fact]
-        public void ASecondCallRingsAsSecondAndAnsweringItHoldsTheFirst()
+        public void ASecondCallRingsAsSecondAnsweringItHoldsTheFirstAndHoldSwitchesBetweenThem()
         {
             using (var client = LoggedIn())
             using (var bob = new Party("bob"))
@@ -266,10 +266,18 @@ namespace Calvitia.Tests
                 Client.WaitFor(() => Status(first) == Resources.Recents_HoldedCall);
                 Assert.Equal(ECallState.eInCallCallState, bob.State);
 
-                // Bob hangs up: the held call is over, the other goes on.
+                // The held call is taken back, which holds the other.
+                Click(first, "uxHold");
+                Client.WaitFor(() => Status(first) == Resources.YouAreCallingWith && Status(second) == Resources.Recents_HoldedCall);
+
+                // Bob hangs up: that call is over; the held one is taken back, and put on hold again.
                 bob.Session.CallHangup();
                 Client.WaitFor(() => Status(first) == Resources.CallEnded);
-                Assert.Equal(Resources.YouAreCallingWith, Status(second));
+                Assert.Equal(Resources.Recents_HoldedCall, Status(second));
+                Click(second, "uxHold");
+                Client.WaitFor(() => Status(second) == Resources.YouAreCallingWith);
+                Click(second, "uxHold");
+                Client.WaitFor(() => Status(second) == Resources.Recents_HoldedCall);
             }
         }
     }

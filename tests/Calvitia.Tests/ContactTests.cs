@@ -69,12 +69,17 @@ namespace Calvitia.Tests
                 Assert.Equal(new[] { "Bob Baker" }, Texts(list.Nodes));
                 search.Text = "c";
                 Assert.Equal(new[] { "Carol Cole" }, Texts(list.Nodes));
+                // Carol comes online while found: the whole list keeps it when the search is cleared.
+                var carol = Client.LogInOther("carol", "carol123");
+                Client.WaitFor(() => Contact(client, "carol").ImageIndex1 == (int)MainForm.ContactIcon.OnlinePC);
                 search.Text = "ob";
                 Assert.Empty(list.Nodes);
 
                 Client.Call(client.Form, "uxImageHideFindPanel_Click", null, EventArgs.Empty);
                 Assert.Equal(string.Empty, search.Text);
                 Assert.Equal(3, list.Nodes[0].Nodes.Count);
+                Assert.Equal((int)MainForm.ContactIcon.OnlinePC, Contact(client, "carol").ImageIndex1);
+                carol.Logout();
             }
         }
 

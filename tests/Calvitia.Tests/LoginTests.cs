@@ -13,7 +13,13 @@ namespace Calvitia.Tests
         {
             using (var client = new Client())
             {
-                client.LogIn("alice", "alice123");
+                client.Connect("alice");
+                Client.WaitFor(() => client.Login.LoginState == LoginControl.ELoginState.EnteringPassword);
+                // Sign in waits for a password.
+                var signIn = Client.Field<Button>(client.Login, "uxButtonPasswordOk");
+                Assert.False(signIn.Enabled);
+                Client.Field<TextBox>(client.Login, "uxUserPassword").Text = "alice123";
+                signIn.PerformClick();
                 Client.WaitFor(() => client.Login.LoginState == LoginControl.ELoginState.Logged);
                 Assert.Equal("Alice Archer", client.Login.NickName);
             }

@@ -98,6 +98,30 @@ namespace Calvitia.Tests
         }
 
         [Fact]
+        public void TheProfilesPageRefusesAnEmptyNameABadServerAndAPortOutOfRange()
+        {
+            using (var client = new Client())
+            {
+                client.Answering<OptionsForm>(form =>
+                {
+                    SelectPage(form, OptionsForm.OptionsFormPage.Profiles);
+                    Client.Field<TextBox>(form, "uxLpProfileName").Text = string.Empty;
+                    Client.Field<TextBox>(form, "uxLpServerAdress").Text = "bad host";
+                    Client.Field<TextBox>(form, "uxLpServerPort").Text = "70000";
+                    // Leaving the boxes validates them; their message boxes are answered outside this answer.
+                    form.BeginInvoke(new Action(() =>
+                    {
+                        form.ValidateChildren();
+                        Client.Field<Button>(form, "uxCancel").PerformClick();
+                    }));
+                });
+                OpenOptions(client);
+                Assert.Equal(new[] { Resources.EnterProfileName, Resources.IncorrectServerDomainAddress, Resources.IncorrectTCPIPPort }.OrderBy(text => text),
+                    client.Messages.OrderBy(text => text));
+            }
+        }
+
+        [Fact]
         public void AMissingSoundFileGivesItsMessage()
         {
             using (var client = new Client())

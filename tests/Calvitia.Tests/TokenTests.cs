@@ -27,6 +27,9 @@ namespace Calvitia.Tests
                 Assert.Equal(Resources.Token_TokenNotFound, Client.Field<Label>(Alice.TokenForm, "uxLabelTitle").Text);
                 Assert.False(OffMsgManager.Instance.Visible);
                 Client.Field<Button>(Alice.TokenForm, "uxButonGenerate").PerformClick();
+                // OK waits for a password.
+                Client.WaitFor(() => Alice.Showing("uxPanelPassword"));
+                Assert.False(Client.Field<Button>(Alice.TokenForm, "uxButtonPasswordOk").Enabled);
                 Alice.EnterTokenPassword("alice-token");
                 Client.WaitFor(() => Alice.Showing("uxPanelMessage"));
                 Assert.Equal(Resources.Token_TokenSuccessfullyCreated, Alice.TokenMessage);
