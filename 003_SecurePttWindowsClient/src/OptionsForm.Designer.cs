@@ -228,8 +228,8 @@ namespace SecurePttWindowsClient
             // 
             resources.ApplyResources(this.uxLpServerAdress, "uxLpServerAdress");
             this.uxLpServerAdress.Name = "uxLpServerAdress";
+            this.uxLpServerAdress.Validating += new System.ComponentModel.CancelEventHandler(this.TrimWhitespaces);
             this.uxLpServerAdress.Validating += new System.ComponentModel.CancelEventHandler(this.ValidateServerDomain);
-            this.uxLpServerAdress.Validated += new System.EventHandler(this.TrimWhitespaces);
             // 
             // label15
             // 
@@ -240,7 +240,7 @@ namespace SecurePttWindowsClient
             // 
             resources.ApplyResources(this.uxLpLoginName, "uxLpLoginName");
             this.uxLpLoginName.Name = "uxLpLoginName";
-            this.uxLpLoginName.Validated += new System.EventHandler(this.TrimWhitespaces);
+            this.uxLpLoginName.Validating += new System.ComponentModel.CancelEventHandler(this.TrimWhitespaces);
             // 
             // label14
             // 
