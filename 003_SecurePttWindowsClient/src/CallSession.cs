@@ -45,7 +45,7 @@ namespace SecurePttWindowsClient
         public override void OnSessionContactChanged(PttContact contactItem)
         {
             // Only private and group calls show a lost-connection state.
-            if (SessionType == ESessionTypes.Private || SessionType == ESessionTypes.Group)
+            if ((SessionType == ESessionTypes.Private || SessionType == ESessionTypes.Group) && Gui != null)
                 Gui.UpdateConnectionLostState(contactItem.SessionStatus == EUserSessionStatusTypes.suLost);
 
             base.OnSessionContactChanged(contactItem);
