@@ -437,6 +437,7 @@ namespace SecurePttWindowsClient
                     // The source picture is scaled into the button's own bitmap, one pixel short
                     // of each edge, so the picture drawn follows the control size rather than the
                     // source size.
+                    g.Clear(Color.Transparent);
                     g.DrawImage(image, 0, 0, Width - 1, Height - 1);
                     g.Save();
                 }
