@@ -424,9 +424,9 @@ namespace SecurePttWindowsClient
             }
             UpdateLoginProfiles();
             
-            // Automatic connect starts from here only if the login page is already showing. In
-            // other states a card result updates the fields only.
-            if (LoginState == ELoginState.NotConnected)
+            // Automatic connect starts from here only after boot has completed or if the login
+            // page is already showing. In other states a card result updates the fields only.
+            if (LoginState == ELoginState.Initialized || LoginState == ELoginState.NotConnected)
             {
                 MakeAutoConnectAction();
             }

@@ -110,12 +110,14 @@ namespace Calvitia.Tests
         [Fact]
         public void ACardPutInLocksTheFieldsAndTakenOutEndsItsSession()
         {
-            using (var client = new Client())
+            using (var client = new Client(() => Settings.Default.AutomaticConnect = true))
             {
                 var user = Client.Field<TextBox>(client.Login, "uxUserName");
                 Assert.True(user.Enabled);
                 InsertCard();
                 Client.WaitFor(() => user.Text == "carol" && !user.Enabled);
+                // Boot found the fields empty; the card's address connects by itself.
+                Client.WaitFor(() => client.Login.LoginState == LoginControl.ELoginState.EnteringPin);
                 EnterPin(client, "1234");
                 Client.WaitFor(() => client.Login.LoginState == LoginControl.ELoginState.Logged);
 
