@@ -2198,10 +2198,11 @@ namespace SecurePttWindowsClient
                 }
             }
 
-            // Extra controls left from a longer earlier list are removed from the end.
+            // Extra controls left from a longer earlier list are disposed from the end, which
+            // also takes them off the panel.
             while (RecentsPanel.Controls.Count > recentList.Length)
             {
-                RecentsPanel.Controls.RemoveAt(recentList.Length);
+                RecentsPanel.Controls[recentList.Length].Dispose();
             }
             RecentsPanel.ResumeLayout(false);
             RecentsPanel.PerformLayout();

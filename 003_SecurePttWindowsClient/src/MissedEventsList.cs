@@ -382,6 +382,10 @@ namespace SecurePttWindowsClient
             int totalCount = 0;
 
             uxEventList.SuspendLayout();
+            while (uxEventList.Controls.Count > 0)
+            {
+                uxEventList.Controls[0].Dispose();
+            }
             uxEventList.Controls.Clear();
 
             foreach (PttMissedEvent anEvent in missedEvents)
