@@ -302,8 +302,7 @@ namespace SecurePttWindowsClient
                 recipientLabel.ActiveLinkColor = Color.Black;
                 recipientLabel.ForeColor = Color.Black;
                 recipientLabel.LinkColor = Color.Black;
-                // All labels share one context menu. label_MouseHover records which label the menu
-                // acts on.
+                // All labels share one context menu, which acts on the label it was opened on.
                 recipientLabel.ContextMenuStrip = uxRecipientContextMenu;
                 recipientLabel.MouseHover += new EventHandler(label_MouseHover);
                 uxRecipientsPanel.Controls.Add(recipientLabel);
@@ -347,7 +346,9 @@ namespace SecurePttWindowsClient
         {
             // After removing a recipient, the check marks in the contact list are resynced so it
             // does not keep showing the removed contact as selected.
-            RemoveRecipient(selectedLabel.Name);
+            Control sourceLabel = uxRecipientContextMenu.SourceControl;
+            if (sourceLabel != null)
+                RemoveRecipient(sourceLabel.Name);
             SyncoReceipientsList(null);
         }
 
@@ -483,9 +484,9 @@ namespace SecurePttWindowsClient
         
         private void AddFwdAttachment(PttAttachment fwdAttachment)
         {
-            // The name combines the "FWDATT_" prefix with the current control count. Send relies
+            // The name combines the "FWDATT_" prefix with a unique suffix. Send relies
             // on the prefix to classify the item.
-            AttachmentItem attItem = new AttachmentItem(fwdAttachment, "FWDATT_" + uxAttachmentPanel.Controls.Count, uxAttachmentContextMenu);
+            AttachmentItem attItem = new AttachmentItem(fwdAttachment, "FWDATT_" + Guid.NewGuid().ToString("N"), uxAttachmentContextMenu);
             attItem.MouseHover += new System.EventHandler(attachment_MouseHover);
             uxAttachmentPanel.Controls.Add(attItem);
             CheckSendPosibility();
@@ -495,7 +496,7 @@ namespace SecurePttWindowsClient
         {
             // The "ATT_" prefix marks a local file whose FileInfo is in Tag. Send passes its
             // FullName on.
-            AttachmentItem attItem = new AttachmentItem(fileInfo, "ATT_" + uxAttachmentPanel.Controls.Count, uxAttachmentContextMenu);
+            AttachmentItem attItem = new AttachmentItem(fileInfo, "ATT_" + Guid.NewGuid().ToString("N"), uxAttachmentContextMenu);
             attItem.MouseHover += new System.EventHandler(attachment_MouseHover);
             uxAttachmentPanel.Controls.Add(attItem);
             CheckSendPosibility();
@@ -655,6 +656,8 @@ namespace SecurePttWindowsClient
             {
                 foreach (GroupableList.Item groupItem in uxContactList.Nodes)
                 {
+                    if (groupItem.ItemType != GroupableList.ItemType.Group)
+                        uxContactList.SelectItem(groupItem, uxRecipientsPanel.Controls.ContainsKey(groupItem.Name));
                     foreach (GroupableList.Item userItem in groupItem.Nodes)
                     {
                         // Each contact's check mark is set from whether its key is in the
@@ -818,7 +821,7 @@ namespace SecurePttWindowsClient
                     }
                 }
             }
-            else if (VirtualDataObjectGetter.GetDataPresent(Clipboard.GetDataObject()))
+            else if (uxTsAttachFile.Visible && VirtualDataObjectGetter.GetDataPresent(Clipboard.GetDataObject()))
             {
                 VirtualDataObjectGetter getter = new VirtualDataObjectGetter(Clipboard.GetDataObject());
                 string[] files = getter.SaveAsFiles(MainForm.Instance.EncryptedStorage.MessagesFolder);

@@ -210,8 +210,20 @@ namespace Calvitia.Tests
                     Client.Field<RichTextBox>(form, "uxMessage").Text = "Quarterly figures";
                     Alice.ChooseLifespan(form, "1w");
                     var dropped = Alice.TempFile("dropped.bin", 700 * 1024);
-                    var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { dropped }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
-                    Client.Call(form, "AddAttachmentDragDrop", form, drop);
+                    var spare = Alice.TempFile("spare.bin", 10);
+                    var attachments = Client.Field<FlowLayoutPanel>(form, "uxAttachmentPanel").Controls;
+                    Action<string[]> drop = files => Client.Call(form, "AddAttachmentDragDrop", form,
+                        new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                    Action<int> remove = index =>
+                    {
+                        Client.Call(form, "attachment_MouseHover", attachments[index], EventArgs.Empty);
+                        Client.Call(form, "removeAttachmentToolStripMenuItem_Click", null, EventArgs.Empty);
+                    };
+                    // The spare file is taken off, then added and taken off again as the second of two.
+                    drop(new[] { spare, dropped });
+                    remove(0);
+                    drop(new[] { spare });
+                    remove(1);
                     var pasted = Alice.TempFile("pasted.txt", 100);
                     Clipboard.SetDataObject(new DataObject(DataFormats.FileDrop, new[] { pasted }));
                     Client.Call(form, "uxMessage_KeyDown", null, new KeyEventArgs(Keys.Control | Keys.V));
@@ -250,8 +262,9 @@ namespace Calvitia.Tests
                 Alice.ChooseLifespan(form, "1d");
                 Assert.True(send.Enabled);
                 var recipient = Client.Field<FlowLayoutPanel>(form, "uxRecipientsPanel").Controls["bob@ptt.local"];
-                Client.Call(form, "label_MouseHover", recipient, EventArgs.Empty);
-                Client.Call(form, "removeToolStripMenuItem_Click", null, EventArgs.Empty);
+                // Right-clicked at once, before the label has heard a hover (0x7B: WM_CONTEXTMENU).
+                Client.Call(recipient, "WndProc", Message.Create(recipient.Handle, 0x7B, IntPtr.Zero, IntPtr.Zero));
+                Client.Field<ContextMenuStrip>(form, "uxRecipientContextMenu").Items[0].PerformClick();
                 Assert.False(send.Enabled);
             }
         }
