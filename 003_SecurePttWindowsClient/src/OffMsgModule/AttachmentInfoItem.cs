@@ -439,7 +439,7 @@ namespace SecurePttWindowsClient.OffMsgModule
                     data.SetData(DataFormats.FileDrop, dataRow);
 
                     // The DoDragDrop method does not return until the operation is complete.
-                    DoDragDrop(data, DragDropEffects.All);
+                    DoDragDrop(data, DragDropEffects.Copy);
                 }
             }
         }

@@ -462,7 +462,7 @@ namespace SecurePttWindowsClient.SessionModule
 
                 data.SetData(DataFormats.FileDrop, files);
 
-                this.DoDragDrop(data, DragDropEffects.All);
+                this.DoDragDrop(data, DragDropEffects.Copy);
 
                 // DoDragDrop returns when the drop ends. Clearing the rectangle means one press
                 // yields at most one drag.
