@@ -489,12 +489,13 @@ namespace SecurePttWindowsClient
             this.SaveNotificationSettings();
         }
         /// <summary>
-        /// Writes the box text to the setting of the selected node. Headings have no case here, so
-        /// this throws if one is selected, for example when focus leaves the box after choosing a
-        /// heading.
+        /// Writes the box text to the setting of the selected node. Headings have no case here and
+        /// keep nothing; with no node selected nothing is written.
         /// </summary>
         private void SaveNotificationSettings()
         {
+            if (this.uxSoundNotification.SelectedNode == null) return;
+
             switch (this.uxSoundNotification.SelectedNode.Name)
             {
                 case "nodeWelcome":
@@ -534,7 +535,8 @@ namespace SecurePttWindowsClient
                     Properties.Settings.Default.NodeNewMessage = this.uxFileName.Text;
                     break;
                 default:
-                    throw new InvalidOperationException("Not supported sound notification.");
+                    this.VerifyNodeLevel();
+                    break;
             }
         }
         /// <summary>
@@ -653,10 +655,9 @@ namespace SecurePttWindowsClient
         }
         public DialogResult ShowForm(OptionsFormPage page)
         {
-            // The page value is used directly as an index into the option list, so only values 0
-            // to 4 have a matching item; Connection (5) has no list item and Items[5] would throw
-            // ArgumentOutOfRangeException.
-            this.uxOptions.Items[(Int32)page].Selected = true;
+            // The page value is used directly as an index into the option list for values 0 to 4;
+            // Connection (5) has no list item of its own and selects the connection item instead.
+            this.uxOptions.Items[(page == OptionsFormPage.Connection) ? (Int32)OptionsIndexes.Connection : (Int32)page].Selected = true;
             this.ShowDialog();
             
             return this.DialogResult;
