@@ -99,7 +99,7 @@ namespace SecurePttWindowsClient
         {
             try
             {
-                return mixerLineSpeaker.Volume;
+                return GetLineVolume(mixerLineSpeaker);
             }
             catch
             {
@@ -125,7 +125,7 @@ namespace SecurePttWindowsClient
         {
             try
             {
-                return mixerLineMicrophone.Volume;
+                return GetLineVolume(mixerLineMicrophone);
             }
             catch
             {
