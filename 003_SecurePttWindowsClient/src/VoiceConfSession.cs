@@ -168,7 +168,7 @@ namespace SecurePttWindowsClient
         {
             // Only routing and mobile-forwarding sessions show a connection-lost state, since they
             // take no part in active-audio switching.
-            if ((base.SessionType == SPttComLib.ESessionTypes.SessionRouting) || (base.SessionType == SPttComLib.ESessionTypes.SessionMobileForwarding))
+            if (((base.SessionType == SPttComLib.ESessionTypes.SessionRouting) || (base.SessionType == SPttComLib.ESessionTypes.SessionMobileForwarding)) && (this.Gui != null))
             {
                 this.Gui.UpdateConnectionLostState(contactItem.SessionStatus == SPttComLib.EUserSessionStatusTypes.SST_CONNECTION_TO_SESSION_LOST);
             }
