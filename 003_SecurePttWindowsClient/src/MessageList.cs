@@ -870,7 +870,9 @@ namespace SecurePttWindowsClient
         private void ReadMessageDetails(ListView listview)
         {
             uxMessageDetails.Clear();
-            uxMessageInfoPanel.Controls.Clear();
+            // The rows taken off are disposed, so their window handles are freed.
+            while (uxMessageInfoPanel.Controls.Count > 0)
+                uxMessageInfoPanel.Controls[0].Dispose();
             uxAttachmentsPanel.Visible = false;
             // The Tag is cleared here. The key itself is expected to be set by
             // MessageListItem.FillInfoPanel when a single item is shown.
@@ -891,7 +893,8 @@ namespace SecurePttWindowsClient
 
             if (uxMessageInfoPanel.Tag.ToString() != string.Empty && uxMessageInfoPanel.Tag.ToString() == strKey)
             {
-                uxMessageInfoPanel.Controls.Clear();
+                while (uxMessageInfoPanel.Controls.Count > 0)
+                    uxMessageInfoPanel.Controls[0].Dispose();
                 uxMessageInfoPanel.Tag = string.Empty;
                 if (AllItems(uxInboxMessages).ContainsKey(strKey))
                     AllItems(uxInboxMessages)[strKey].FillInfoPanel(uxMessageInfoPanel, true);
