@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Calvitia.Tests
 {
-    // Job 26: the About box.
+    // The About box.
     public class AboutTests
     {
         [Fact]

@@ -64,7 +64,7 @@ namespace Calvitia.Tests
         }
     }
 
-    // Jobs 14-16: calls from the contact menu, conferences, incoming calls.
+    // Calls from the contact menu, conferences, incoming calls.
     public class CallTests
     {
         internal static Client LoggedIn()

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Calvitia.Tests
 {
-    // Job 3: log in with a smart card and its PIN; a locked card is unlocked by its PUK.
+    // Log in with a smart card and its PIN; a locked card is unlocked by its PUK.
     public class CardLoginTests
     {
         /// <summary>

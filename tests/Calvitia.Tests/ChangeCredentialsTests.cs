@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Calvitia.Tests
 {
-    // Jobs 8 and 9: change the password (password login) and the card's PIN (card login).
+    // Change the password (password login) and the card's PIN (card login).
     public class ChangeCredentialsTests
     {
         /// <summary>

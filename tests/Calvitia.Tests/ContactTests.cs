@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Calvitia.Tests
 {
-    // Jobs 10-12: the contact list with presence and detail, search, local groups.
+    // The contact list with presence and detail, search, local groups.
     public class ContactTests
     {
         private static GroupableList.Item Contact(Client client, string user)

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Calvitia.Tests
 {
-    // MainForm restores its saved bounds through FormUtils.CheckFormBounds at start (job 1).
+    // MainForm restores its saved bounds through FormUtils.CheckFormBounds at start.
     public class FormUtilsTests
     {
         [Fact]

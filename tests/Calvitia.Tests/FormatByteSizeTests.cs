@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Calvitia.Tests
 {
-    // Attachment sizes in messages are shown through FormatByteSize.Format (jobs 18, 22).
+    // Attachment sizes in messages are shown through FormatByteSize.Format.
     public class FormatByteSizeTests
     {
         [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Calvitia.Tests
 {
-    // Job 12: local contact groups, kept in Groups.xml between logins.
+    // Local contact groups, kept in Groups.xml between logins.
     public class GroupTests
     {
         // Where MainForm.GetAplicationDataDirectory puts it (company and product both Calvitia).

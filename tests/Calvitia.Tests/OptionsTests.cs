@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Calvitia.Tests
 {
-    // Job 25: the Options pages (general, profiles, notifications, advanced, certificates).
+    // The Options pages (general, profiles, notifications, advanced, certificates).
     public class OptionsTests
     {
         private static void OpenOptions(Client client)

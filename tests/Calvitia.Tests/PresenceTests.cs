@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Calvitia.Tests
 {
-    // Job 13: set my presence; automatic Away on inactivity.
+    // Set my presence; automatic Away on inactivity.
     public class PresenceTests
     {
         private static EPresenceStatusTypes _aliceSeenByBob;

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Calvitia.Tests
 {
-    // Job 4: login profiles and auto-connect, on the login page (the Options profiles page is job 25).
+    // Login profiles and auto-connect, on the login page (the Options profiles page is in OptionsTests).
     public class ProfileTests
     {
         [Fact]

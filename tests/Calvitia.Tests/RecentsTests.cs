@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Calvitia.Tests
 {
-    // Job 17: the recent list.
+    // The recent list.
     public class RecentsTests
     {
         private static Panel Recents(Client client)

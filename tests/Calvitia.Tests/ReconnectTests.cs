@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Calvitia.Tests
 {
-    // Job 5: cancel a login; reconnect after a lost connection.
+    // Cancel a login; reconnect after a lost connection.
     public class ReconnectTests
     {
         [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Calvitia.Tests
 {
-    // Job 7: sign out, exit, hide to the tray and restore.
+    // Sign out, exit, hide to the tray and restore.
     public class SignOutTests
     {
         [Fact]

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Calvitia.Tests
 {
-    // Job 1: the start behind the integrity check (the check itself ends the README's start; see the README).
+    // The start behind the integrity check (the check itself ends the README's start; see the README).
     public class StartTests
     {
         [Fact]

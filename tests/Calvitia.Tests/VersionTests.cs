@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Calvitia.Tests
 {
-    // Job 6: a newer client version is offered at login; the user goes on with this one.
+    // A newer client version is offered at login; the user goes on with this one.
     public class VersionTests
     {
         [Fact]
