@@ -669,8 +669,7 @@ namespace SecurePttWindowsClient
         {
             // Coordinates 0,0 fall inside the checkbox area, so in DoubleClick mode this toggles
             // the check.
-            TreeNodeMouseClickEventArgs ea = new TreeNodeMouseClickEventArgs(item, MouseButtons.Left, 1, 0, 0);
-            OnNodeMouseClick(ea);
+            OnNodeMouseClick(new TreeNodeMouseClickEventArgs(item, MouseButtons.Left, 1, 0, 0));
         }
 
         protected override void OnNodeMouseDoubleClick(TreeNodeMouseClickEventArgs e)
@@ -896,12 +895,12 @@ namespace SecurePttWindowsClient
         protected override void OnDragOver(DragEventArgs e)
         {
             // Check data
-            Item[] node = (Item[])e.Data.GetData(typeof(Item[]));
-            if (node[0] != null)
+            Item[] draggedItems = (Item[])e.Data.GetData(typeof(Item[]));
+            if (draggedItems[0] != null)
             {
                 // Drags from another list are passed to the base handler instead of being handled
                 // here.
-                if (node[0].TreeView != this)
+                if (draggedItems[0].TreeView != this)
                 {
                     base.OnDragOver(e);
                     return;
@@ -955,10 +954,10 @@ namespace SecurePttWindowsClient
         protected override void OnDragEnter(DragEventArgs e)
         {
             // Check data
-            Item[] node = (Item[])e.Data.GetData(typeof(Item[]));
-            if (node[0] != null)
+            Item[] draggedItems = (Item[])e.Data.GetData(typeof(Item[]));
+            if (draggedItems[0] != null)
             {
-                if (node[0].TreeView != this)
+                if (draggedItems[0].TreeView != this)
                 {
                     base.OnDragEnter(e);
                     return;
@@ -973,10 +972,10 @@ namespace SecurePttWindowsClient
         protected override void OnDragDrop(DragEventArgs e)
         {
             // Check data
-            Item[] node = (Item[])e.Data.GetData(typeof(Item[]));
-            if (node[0] != null)
+            Item[] draggedItems = (Item[])e.Data.GetData(typeof(Item[]));
+            if (draggedItems[0] != null)
             {
-                if (node[0].TreeView != this)
+                if (draggedItems[0].TreeView != this)
                 {
                     base.OnDragDrop(e);
                     return;
@@ -1008,7 +1007,7 @@ namespace SecurePttWindowsClient
                 return;
             }
 
-            foreach (Item currentItem in node)
+            foreach (Item currentItem in draggedItems)
             {
                 // item is movable
                 if (currentItem.Parent == null || (((Item)currentItem.Parent).GroupFlags & GroupFlags.Lock_DragDrop) != GroupFlags.Lock_DragDrop)
@@ -1262,7 +1261,7 @@ namespace SecurePttWindowsClient
             if (AddGroup(groupGUID, groupName, AccesRights, false) == false)
             {
                 // exists
-                ((Item)Nodes[groupGUID]).Text= groupName;
+                Nodes[groupGUID].Text= groupName;
             }
             return true;
         }
@@ -1472,10 +1471,10 @@ namespace SecurePttWindowsClient
                     currentItem.ContextMenuStrip = _groupsContextMenu;
                     currentItem.Checked = false;
 
-                    foreach (Item currentItem2 in currentItem.Nodes)
+                    foreach (Item childItem in currentItem.Nodes)
                     {
-                        currentItem2.ContextMenuStrip = _itemsContextMenu;
-                        currentItem2.Checked = false;
+                        childItem.ContextMenuStrip = _itemsContextMenu;
+                        childItem.Checked = false;
                     }
                 }
                 else
@@ -1516,13 +1515,13 @@ namespace SecurePttWindowsClient
                 }
                 else
                 {
-                    foreach (Item item2 in item.Nodes)
+                    foreach (Item childItem in item.Nodes)
                     {
-                        itemText = item2.Text.ToLower();
+                        itemText = childItem.Text.ToLower();
 
-                        if (item2.ItemType == ItemType.Item && FindInStringWithDelimiters(itemText, textToFind))
+                        if (childItem.ItemType == ItemType.Item && FindInStringWithDelimiters(itemText, textToFind))
                         {
-                            found.Add((Item)item2.Clone());
+                            found.Add((Item)childItem.Clone());
                         }
                     }
                 }

@@ -566,8 +566,7 @@ namespace SecurePttWindowsClient
         {
             if (OffMsgManager.IsInMidleOfProgress())
             {
-                string TextMsg = Resources.DoYouReallyWantToLogoutFromServer_MessagesInProgress;
-                if (MsgBox.Show(this, TextMsg , Application.ProductName, MsgBox.Buttons.YesNo, MsgBox.Icon.Question) != DialogResult.Yes)
+                if (MsgBox.Show(this, Resources.DoYouReallyWantToLogoutFromServer_MessagesInProgress, Application.ProductName, MsgBox.Buttons.YesNo, MsgBox.Icon.Question) != DialogResult.Yes)
                 {
                     return;
                 }
@@ -657,7 +656,7 @@ namespace SecurePttWindowsClient
                     // remapped, so real child controls keep their hit results.
                     base.WndProc(ref m);
 
-                    if ((int)m.Result == (int)HIT.HTCLIENT)
+                    if ((int)m.Result == HIT.HTCLIENT)
                     {
                         // LParam packs the screen coordinates as two 16-bit words. The Point(int)
                         // constructor splits the low word into X and the high word into Y.
@@ -1013,13 +1012,13 @@ namespace SecurePttWindowsClient
         
         private void ApplyOptionsSettings()
         {
-            int timer;
-            int.TryParse(Properties.Settings.Default.TimeToGoToAwayState, out timer);
+            int idleMinutes;
+            int.TryParse(Properties.Settings.Default.TimeToGoToAwayState, out idleMinutes);
             // The setting is in minutes. For example, "10" gives 10 * 60 * 1000 = 600000 ms. An
             // empty or unparsable value keeps the designer's 5000 ms.
-            if (timer != 0)
+            if (idleMinutes != 0)
             {
-                userActivityTimer.IdleThreshold = timer * 60 * 1000;
+                userActivityTimer.IdleThreshold = idleMinutes * 60 * 1000;
             }
         }
 
@@ -1136,8 +1135,7 @@ namespace SecurePttWindowsClient
         {
             if (OffMsgManager.IsInMidleOfProgress())
             {
-               string TextMsg = Resources.DoYouReallyWantToLogoutFromServer_MessagesInProgress;
-               if (MsgBox.Show(this, TextMsg, Application.ProductName, MsgBox.Buttons.YesNo, MsgBox.Icon.Question) != DialogResult.Yes)
+               if (MsgBox.Show(this, Resources.DoYouReallyWantToLogoutFromServer_MessagesInProgress, Application.ProductName, MsgBox.Buttons.YesNo, MsgBox.Icon.Question) != DialogResult.Yes)
                {
                    return;
                }
@@ -1317,8 +1315,7 @@ namespace SecurePttWindowsClient
 
         public void ShowSystemTrayNotification(string text)
         {
-            string appName = Application.ProductName;
-            ShowSystemTrayNotification(appName, text, ToolTipIcon.Info);
+            ShowSystemTrayNotification(Application.ProductName, text, ToolTipIcon.Info);
         }
 
         public static string GetAplicationDataDirectory(bool IncludingVersion)
@@ -1818,22 +1815,22 @@ namespace SecurePttWindowsClient
 
         public void InviteUser(string pttAddr, EInviteType inviteType)
         {
-            var contactCwene = uxContactList.FindItem(pttAddr,true);
-            if (contactCwene != null)
+            var contact = uxContactList.FindItem(pttAddr,true);
+            if (contact != null)
             {
                 var GroupContactCollection = new GroupableList.Item[1];
-                GroupContactCollection[0] = contactCwene;
+                GroupContactCollection[0] = contact;
                 CreateNewSession(inviteType, GroupContactCollection, false);
             }
         }
 
         public void NewMessageToUser(string pttAddr)
         {
-            var contactCwene = uxContactList.FindItem(pttAddr,true);
-            if (contactCwene != null)
+            var contact = uxContactList.FindItem(pttAddr,true);
+            if (contact != null)
             {
                 var GroupContactCollection = new GroupableList.Item[1];
-                GroupContactCollection[0] = contactCwene;
+                GroupContactCollection[0] = contact;
                 OffMsgManager.WriteNewMessage(GroupContactCollection, null);
             }
         }
