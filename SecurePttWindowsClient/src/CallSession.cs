@@ -121,19 +121,19 @@ namespace SecurePttWindowsClient
                             // On rejection the form gets the unchanged state and is re-enabled.
                             Gui.OnSetSessionActiveChanged(IsAudioActive, true);
                         }
-                        string cs = String.Empty;
+                        string text = String.Empty;
                         // Only the not-supported cause has resource text; any other cause is shown
                         // by its enum name.
                         switch (cause)
                         {
                             case ESetActiveSessionCnfCausality.ssacActivationAudioRejected_NotSupported:
-                                cs = SecurePttWindowsClient.Properties.Resources.ActivationAudioRejected_NotSupportedCoded;
+                                text = SecurePttWindowsClient.Properties.Resources.ActivationAudioRejected_NotSupportedCoded;
                                 break;
                             default:
-                                cs = cause.ToString();
+                                text = cause.ToString();
                                 break;
                         }
-                        MainForm.Instance.ShowSystemTrayNotification(cs);
+                        MainForm.Instance.ShowSystemTrayNotification(text);
                     }
         }
 

@@ -156,7 +156,7 @@ namespace SecurePttWindowsClient
             base.ClearEventHandlers();
         }
 
-        public void MuteMicrophone(bool enabled)
+        public void MuteMicrophone(bool muted)
         {
             if (_interface == null)
             {
@@ -164,12 +164,12 @@ namespace SecurePttWindowsClient
                 return;
             }
 
-            // The enabled value is passed straight to the interface's mute call. With no interface
+            // The muted value is passed straight to the interface's mute call. With no interface
             // the call is only logged and skipped.
-            _interface.MuteSound(enabled);
+            _interface.MuteSound(muted);
         }
 
-        public void MuteSpeaker(bool enabled)
+        public void MuteSpeaker(bool muted)
         {
             if (_interface == null)
             {

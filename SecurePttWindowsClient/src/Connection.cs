@@ -41,10 +41,10 @@ namespace SecurePttWindowsClient
             if (string.IsNullOrEmpty(loginName) || string.IsNullOrEmpty(serverDomain)) return false;
 
             // if faild on parse, use the default port, this must be changed by admin to comunicate with server
-            int tmp;
+            int port;
             // An empty or non-numeric port falls back to DefaultPort. A port written inside
             // serverDomain wins over serverPort: ("srv.local:6000", "7000") gives 6000.
-            if (!int.TryParse(serverPort, out tmp)) tmp = DefaultPort;
+            if (!int.TryParse(serverPort, out port)) port = DefaultPort;
 
             Uri parsedUri;
             try
@@ -57,17 +57,17 @@ namespace SecurePttWindowsClient
             }
 
             ServerDomain = parsedUri.Host;
-            ServerPort = parsedUri.IsDefaultPort ? tmp : parsedUri.Port;
+            ServerPort = parsedUri.IsDefaultPort ? port : parsedUri.Port;
             LoginName = loginName;
             ConnectionString = string.Format("{0}@{1}:{2}", LoginName, ServerDomain, ServerPort);
 
             return true;
         }
 
-        public bool ParseFromProfile(ProfMng.UserProfile up)
+        public bool ParseFromProfile(ProfMng.UserProfile profile)
         {
             // Reads the profile's fields directly, so a null profile throws.
-            return ParseFromData(up.LoginName, up.ServerAdress, up.ServerPort);
+            return ParseFromData(profile.LoginName, profile.ServerAdress, profile.ServerPort);
         }
     }
 }

@@ -34,7 +34,7 @@ namespace SecurePttWindowsClient
             }
             
         }
-        #region Investors events
+        #region Session events
         public event ChangeEventHandler<CreatedSessions, AudioActiveEventArgs> ChangeAudioActive;
         public event ChangeEventHandler<CreatedSessions, MicrophoneVolumeEventArgs> ChangeMicrophoneVolume;
         public event ChangeEventHandler<CreatedSessions, WaveOutVolumeEventArgs> ChangeWaveOutVolume;
@@ -109,46 +109,46 @@ namespace SecurePttWindowsClient
         /// <summary>
         /// Adding the same session twice is ignored, so its handlers are never subscribed twice.
         /// </summary>
-        public void Attach(Session investor)
+        public void Attach(Session session)
         {
-            if (_sessions.Contains(investor))
+            if (_sessions.Contains(session))
             {
                 return;
             }
-            _sessions.Add(investor);
-            this.ChangeAudioActive += investor.UpdateAudioActive;
-            this.ChangeMicrophoneVolume += investor.UpdateMicrophoneVolume;
-            this.ChangeWaveOutVolume += investor.UpdateWaveOutVolume;
-            this.ChangeDisableGui += investor.UpdateDisableGui;
-            this.ChangeContactsChanged += investor.UpdateContactChanged;
+            _sessions.Add(session);
+            this.ChangeAudioActive += session.UpdateAudioActive;
+            this.ChangeMicrophoneVolume += session.UpdateMicrophoneVolume;
+            this.ChangeWaveOutVolume += session.UpdateWaveOutVolume;
+            this.ChangeDisableGui += session.UpdateDisableGui;
+            this.ChangeContactsChanged += session.UpdateContactChanged;
 
-            this.ChangeSignOff += investor.UpdateSignOff;
-            this.ChangeCloseGui += investor.UpdateCloseGui;
-            this.ChangeTopMost += investor.UpdateTopMost;
+            this.ChangeSignOff += session.UpdateSignOff;
+            this.ChangeCloseGui += session.UpdateCloseGui;
+            this.ChangeTopMost += session.UpdateTopMost;
         }
 
         /// <summary>
         /// With removeFromList false the session stays in the list and still receives sign-off,
         /// close and top-most events, while audio, volume, disable and contact events stop.
         /// </summary>
-        public void Detach(Session investor, bool removeFromList)
+        public void Detach(Session session, bool removeFromList)
         {
-            if (!_sessions.Contains(investor))
+            if (!_sessions.Contains(session))
             {
                 return;
             }
-            this.ChangeAudioActive -= investor.UpdateAudioActive;
-            this.ChangeMicrophoneVolume -= investor.UpdateMicrophoneVolume;
-            this.ChangeWaveOutVolume -= investor.UpdateWaveOutVolume;
-            this.ChangeDisableGui -= investor.UpdateDisableGui;
-            this.ChangeContactsChanged -= investor.UpdateContactChanged;
+            this.ChangeAudioActive -= session.UpdateAudioActive;
+            this.ChangeMicrophoneVolume -= session.UpdateMicrophoneVolume;
+            this.ChangeWaveOutVolume -= session.UpdateWaveOutVolume;
+            this.ChangeDisableGui -= session.UpdateDisableGui;
+            this.ChangeContactsChanged -= session.UpdateContactChanged;
 
             if (removeFromList)
             {
-                this.ChangeSignOff -= investor.UpdateSignOff;
-                this.ChangeCloseGui -= investor.UpdateCloseGui;
-                this.ChangeTopMost -= investor.UpdateTopMost;
-                _sessions.Remove(investor);
+                this.ChangeSignOff -= session.UpdateSignOff;
+                this.ChangeCloseGui -= session.UpdateCloseGui;
+                this.ChangeTopMost -= session.UpdateTopMost;
+                _sessions.Remove(session);
             }
         }
 
@@ -158,11 +158,11 @@ namespace SecurePttWindowsClient
         public Session[] GetSessionsWithCallInProgress()
         {
             List<Session> sessionsWithCallInProgress = new List<Session>();
-            foreach (Session investor in _sessions)
+            foreach (Session session in _sessions)
             {
-                if (investor.CallState == ECallState.eInCallCallState)
+                if (session.CallState == ECallState.eInCallCallState)
                 {
-                    sessionsWithCallInProgress.Add(investor);
+                    sessionsWithCallInProgress.Add(session);
                 } 
             }
             return sessionsWithCallInProgress.ToArray();
@@ -172,11 +172,11 @@ namespace SecurePttWindowsClient
         /// </summary>
         public Session GetSessionById(string sessionId)
         {
-            foreach (Session investor in _sessions)
+            foreach (Session session in _sessions)
             {
-                if (investor.SessionId == sessionId)
+                if (session.SessionId == sessionId)
                 {
-                    return investor;
+                    return session;
                 } 
             }
             return null;
@@ -248,14 +248,14 @@ namespace SecurePttWindowsClient
             int _sessionUsersHash = userIds.ToString().GetHashCode();
 
 
-            foreach (Session investor in _sessions)
+            foreach (Session session in _sessions)
             {
                 // Only sessions with an active interface count; a match brings its window forward
                 // when one exists.
-                if (investor.HasActiveInterface && _sessionUsersHash == investor.SessionUsersHash)
+                if (session.HasActiveInterface && _sessionUsersHash == session.SessionUsersHash)
                 {
-                    if (investor.Gui != null)
-                        investor.Gui.ActivateWindow();
+                    if (session.Gui != null)
+                        session.Gui.ActivateWindow();
                     return true;
                 }
             }

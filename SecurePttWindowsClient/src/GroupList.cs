@@ -89,18 +89,18 @@ namespace SecurePttWindowsClient
             if (string.IsNullOrEmpty(file))
                 return;
 
-            var filepath = Path.GetDirectoryName(file);
-            if (!string.IsNullOrEmpty(filepath) && !Directory.Exists(filepath))
-                Directory.CreateDirectory(filepath);
+            var folder = Path.GetDirectoryName(file);
+            if (!string.IsNullOrEmpty(folder) && !Directory.Exists(folder))
+                Directory.CreateDirectory(folder);
             
-            using (var sdata = new MemoryStream())
+            using (var serialized = new MemoryStream())
             {
                 var bf = new BinaryFormatter();
-                bf.Serialize(sdata, this);
+                bf.Serialize(serialized, this);
                 // The serialized bytes are encrypted with DPAPI for the current Windows user, so
                 // the file can only be read back by that same user account, and the same entropy
                 // bytes must be passed to Unprotect.
-                var buffer = ProtectedData.Protect(sdata.ToArray(), entropyData, DataProtectionScope.CurrentUser);
+                var buffer = ProtectedData.Protect(serialized.ToArray(), entropyData, DataProtectionScope.CurrentUser);
                 using (FileStream fs = new FileStream(file, FileMode.Create))
                 {
                     fs.Write(buffer, 0, buffer.Length);
@@ -120,8 +120,7 @@ namespace SecurePttWindowsClient
             if (!File.Exists(file))
                 return;
 
-            var fileData = File.ReadAllBytes(file);
-            var buffer = ProtectedData.Unprotect(fileData, entropyData,DataProtectionScope.CurrentUser);
+            var buffer = ProtectedData.Unprotect(File.ReadAllBytes(file), entropyData,DataProtectionScope.CurrentUser);
             using (var stream = new MemoryStream(buffer))
             {
                 // Only the types listed in GroupListBinder may be created while reading, so the

@@ -87,10 +87,9 @@ namespace SecurePttWindowsClient
             // nothing and reports zero.
             uxLabelParticipants.Text = MainForm.Instance.GetParticipantsCountString((uint)contactCollection.Length, MainForm.ParticipantsFormatType.Participants);
 
-            var randoms = new Random();
             // The default subject is shown as the watermark. D5 pads the random number to five
             // digits, so 42 becomes "#00042". Next(1, 99999) gives 1 to 99998.
-            uxSubjectTextBox.WaterMark = string.Format("{0} #{1:D5}", Properties.Resources.Conference, randoms.Next(1, 99999));
+            uxSubjectTextBox.WaterMark = string.Format("{0} #{1:D5}", Properties.Resources.Conference, new Random().Next(1, 99999));
             uxSubjectTextBox.Select(); 
 
             base.ShowDialog(owner);

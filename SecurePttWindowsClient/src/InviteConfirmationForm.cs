@@ -75,11 +75,11 @@ namespace SecurePttWindowsClient
 			subject = String.Empty;
             // Keeps the first 30 contacts. Because the array is passed by ref, the caller's array
             // is replaced as well, so only the listed contacts get invited.
-            if (contactCollection.Length > 30)
+            if (contactCollection.Length > Session.MaxInvitingUsers)
             {
-                GroupableList.Item[] contactCollection30 = new GroupableList.Item[30];
-                Array.Copy(contactCollection, contactCollection30, 30);
-                contactCollection = contactCollection30;
+                GroupableList.Item[] firstContacts = new GroupableList.Item[Session.MaxInvitingUsers];
+                Array.Copy(contactCollection, firstContacts, Session.MaxInvitingUsers);
+                contactCollection = firstContacts;
                 uxPanelMaximumUsersReached.Visible = true;
             }
 			uxUserList.Items.Clear();
@@ -88,7 +88,7 @@ namespace SecurePttWindowsClient
 				uxUserList.Items.Add(item.Text);
 			}
             // Example: 45 contacts show "30/30", 3 show "3/30".
-            uxUsersCount.Text = String.Format("{0}/{1}", contactCollection.Length, 30);
+            uxUsersCount.Text = String.Format("{0}/{1}", contactCollection.Length, Session.MaxInvitingUsers);
 
             if (contactCollection.Length == 1)
                 uxSubjectTextBox.Text = String.Empty;

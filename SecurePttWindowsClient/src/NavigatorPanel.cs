@@ -139,8 +139,7 @@ namespace SecurePttWindowsClient
             // These must equal the Name values the designer gives the picture boxes; a renamed
             // control falls through to default and its clicks do nothing.
             const String LEFT = "uxLeftArrow", RIGHT = "uxRightArrow";
-            String name = ((Control)sender).Name;
-            switch (name)
+            switch (((Control)sender).Name)
             {
                 case LEFT:
                     {

@@ -166,26 +166,26 @@ namespace SecurePttWindowsClient
             XmlSerializer serializer = new XmlSerializer(typeof(BindingList<UserProfile>));
             using (StringReader stringReader = new StringReader(plainData))
             {
-                BindingList<UserProfile> tmpBinList = (BindingList<UserProfile>)serializer.Deserialize(stringReader);
+                BindingList<UserProfile> loadedProfiles = (BindingList<UserProfile>)serializer.Deserialize(stringReader);
 
                 // Replaces items in place rather than clearing the list, so controls bound to
                 // Profiles stay attached. Positions that already exist keep their in-memory
                 // IsActive; new positions take the stored one.
-                for (int i = 0; i < tmpBinList.Count; i++)
+                for (int i = 0; i < loadedProfiles.Count; i++)
                 {
                     if (i < this.Profiles.Count)
                     {
                         // keep watching on active profile even when profile was deserialized
-                        tmpBinList[i].IsActive = this.Profiles[i].IsActive;
-                        this.Profiles[i] = tmpBinList[i];
+                        loadedProfiles[i].IsActive = this.Profiles[i].IsActive;
+                        this.Profiles[i] = loadedProfiles[i];
                     }
                     else
                     {
-                        this.Profiles.Add(tmpBinList[i]);
+                        this.Profiles.Add(loadedProfiles[i]);
                     }
                 }
                 // remove unnecesary profiles
-                while (this.Profiles.Count > tmpBinList.Count)
+                while (this.Profiles.Count > loadedProfiles.Count)
                     this.Profiles.RemoveAt(this.Profiles.Count - 1);
             }
         }

@@ -157,10 +157,10 @@ namespace SecurePttWindowsClient
             string xmlStr = string.Empty;
 
             var xmlSerializer = new XmlSerializer(typeof(UDPTestData));
-            using (StringWriter write = new StringWriter())
+            using (StringWriter writer = new StringWriter())
             {
-                xmlSerializer.Serialize(write, testData);
-                xmlStr = write.ToString();
+                xmlSerializer.Serialize(writer, testData);
+                xmlStr = writer.ToString();
             }
 
             if (!string.IsNullOrEmpty(xmlStr))
@@ -191,21 +191,21 @@ namespace SecurePttWindowsClient
                 {
                     while (true)
                     {
-                        IPEndPoint groupEP = new IPEndPoint(IPAddress.Any, 0);
-                        byte[] buff = listener.Receive(ref groupEP);
+                        IPEndPoint senderEndPoint = new IPEndPoint(IPAddress.Any, 0);
+                        byte[] buff = listener.Receive(ref senderEndPoint);
                         string data = Encoding.ASCII.GetString(buff);
 
                         if (_syncObj != null)
                         {
                             _syncObj.BeginInvoke(new MethodInvoker(() =>
                             {
-                                OnUdpDataReceived(data, groupEP);
+                                OnUdpDataReceived(data, senderEndPoint);
                             }), new object[] { 0, 0 });
                         }
                         else
                         {
                             // execute directly
-                            OnUdpDataReceived(data, groupEP);
+                            OnUdpDataReceived(data, senderEndPoint);
                         }
                     }
                 }
