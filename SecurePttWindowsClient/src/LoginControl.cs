@@ -252,9 +252,9 @@ namespace SecurePttWindowsClient
             //Version
             uxLabelVersion.Text = string.Format("Secure Communication System - Version {0}", Application.ProductVersion);
             //Copyright infrmation
-            var asattributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false);
-            if (asattributes[0]!= null)
-                uxLabelCopyright.Text = ((AssemblyCopyrightAttribute) asattributes[0]).Copyright;
+            var copyrightAttributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false);
+            if (copyrightAttributes[0]!= null)
+                uxLabelCopyright.Text = ((AssemblyCopyrightAttribute) copyrightAttributes[0]).Copyright;
             //Remove delay
             BadFormatTooltip = new ToolTip(this.components);
             BadFormatTooltip.AutomaticDelay = 0;
@@ -341,7 +341,7 @@ namespace SecurePttWindowsClient
 
         private void OnBootCompleted()
         {
-            //use Initialized state as a semometer
+            //use Initialized state as a signal
             //because we need LoginState.Change event to be fired during OnBootCompleted.
             LoginState = ELoginState.Initialized;
         }
@@ -797,8 +797,7 @@ namespace SecurePttWindowsClient
             log.DebugFormat("OnLoginProtocolUserAcceptCertWithPinInd event received.");
             if (cause == EUserAcceptCertWithPinIndCause.eBadPinUACWPC)
             {                
-                string text = Resources.ChangePIN_WrongPIN;
-                MsgBox.Show(MainForm.Instance, text, ApplicationName, MsgBox.Buttons.OK, MsgBox.Icon.Exclamation);
+                MsgBox.Show(MainForm.Instance, Resources.ChangePIN_WrongPIN, ApplicationName, MsgBox.Buttons.OK, MsgBox.Icon.Exclamation);
             }
             LoginState = ELoginState.EnteringPin;
         }
@@ -878,22 +877,22 @@ namespace SecurePttWindowsClient
         private string GetCertificateSubjectName(X509Certificate2 certificate)
         {
             //Grabbing certificate name
-            string subuser1 = certificate.Subject;
-            int namestart = subuser1.IndexOf(CertificateCommonNameAttribute);
+            string subjectName = certificate.Subject;
+            int namestart = subjectName.IndexOf(CertificateCommonNameAttribute);
             if (namestart >= 0)
             {
-                int sep = subuser1.IndexOf(CertificateAttributeSeparator, namestart);
+                int sep = subjectName.IndexOf(CertificateAttributeSeparator, namestart);
                 if (sep == EndOfAttributes)
-                    subuser1 = subuser1.Substring(namestart + CertificateCommonNameAttribute.Length);
+                    subjectName = subjectName.Substring(namestart + CertificateCommonNameAttribute.Length);
                 else
-                    subuser1 = subuser1.Substring(namestart + CertificateCommonNameAttribute.Length, sep - namestart - CertificateCommonNameAttribute.Length);
+                    subjectName = subjectName.Substring(namestart + CertificateCommonNameAttribute.Length, sep - namestart - CertificateCommonNameAttribute.Length);
             }
             else
             {
-                subuser1 = string.Empty;
+                subjectName = string.Empty;
             }
 
-            return subuser1;
+            return subjectName;
         }
 
         private void CancelLoginService()
@@ -1283,7 +1282,7 @@ namespace SecurePttWindowsClient
             _reconnectTimer = null;
         }
 
-        private void OnReconnectTimerExpired(Object myObject, EventArgs myEventArgs)
+        private void OnReconnectTimerExpired(Object sender, EventArgs e)
         {
             // The countdown starts at ReconectIntervalInSeconds and stops the timer on reaching
             // zero, so a tick at or below zero means the count was set without going through

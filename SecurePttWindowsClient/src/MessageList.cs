@@ -208,7 +208,8 @@ namespace SecurePttWindowsClient
             uint cnt = OffMsgManager.Instance.PttCore.MsgBox.Count;
             uint idx = 0;
 
-            // Fix for #17498 ListView: Suddenly doesn't render anything anymore and causes an exception when resizing
+            // BeginUpdate and EndUpdate around the bulk add keep the lists from rendering nothing
+            // and from throwing when resized.
             uxInboxMessages.BeginUpdate();
             uxOutboxMessages.BeginUpdate();
 
@@ -272,7 +273,7 @@ namespace SecurePttWindowsClient
                 // Reading MsgId is a probe. If the message object was deleted between DoWork and
                 // this callback the access throws, and the message is skipped instead of being
                 // added.
-                var foo = msg.MsgId;
+                _ = msg.MsgId;
             }
             catch // Object was deleted in the meantime
             {
@@ -318,33 +319,33 @@ namespace SecurePttWindowsClient
 
             if (newItem != null)
             {
-                var nick = string.Empty;
-                var key = string.Empty;
+                var groupKey = string.Empty;
+                var groupHeader = string.Empty;
                 switch (newItem.MsgType)
                 {
                     case EOffMsgType.eOffMsgInbox:
-                        nick = newItem.From;
-                        key = newItem.FromNick;
+                        groupKey = newItem.From;
+                        groupHeader = newItem.FromNick;
                         break;
                     case EOffMsgType.eOffMsgOutbox:
                     case EOffMsgType.eOffMsgOutboxUnableToSend:
-                        nick = newItem.To;
-                        key = newItem.ToNick;
+                        groupKey = newItem.To;
+                        groupHeader = newItem.ToNick;
                         break;
                 }
 
-                // Groups are keyed by the contact name: the sender for received messages and the
+                // Groups are keyed by the contact's address: the sender for received messages and the
                 // recipient for sent ones. The header is the nick. For any other message type both
                 // stay empty, and the item goes into a group whose key is an empty string.
-                if (listview.Groups[nick] == null)
+                if (listview.Groups[groupKey] == null)
                 {
-                    var newItemGroup = new ListViewGroup(nick, key);
+                    var newItemGroup = new ListViewGroup(groupKey, groupHeader);
                     // The GroupTag starts out with 0, and SortGroups recomputes MaxMsgId from the
                     // items every time groups are refreshed.
-                    newItemGroup.Tag = new GroupTag(newItemGroup, key, 0);
+                    newItemGroup.Tag = new GroupTag(newItemGroup, groupHeader, 0);
                     listview.Groups.Add(newItemGroup);
                 } 
-                newItem.Group = listview.Groups[nick];
+                newItem.Group = listview.Groups[groupKey];
                 UpdateConversationGroups(listview, newItem.Group);
             }
         }
@@ -409,7 +410,7 @@ namespace SecurePttWindowsClient
             // Show unsend messages only with correct content
             try
             {
-                var foo = msg.MsgId;
+                _ = msg.MsgId;
             }
             catch // Object was deleted in the meantime
             {
@@ -467,7 +468,7 @@ namespace SecurePttWindowsClient
             {
                 // Reading Id is a probe, as for messages: if the attachment object has been
                 // released, the access throws and the update is dropped.
-                var foo = attachment.Id;
+                _ = attachment.Id;
             }
             catch
             {
@@ -1027,8 +1028,8 @@ namespace SecurePttWindowsClient
 
                     // Example: row height 17 and icon height 16 gives (17+16)/2 = 16, so the icon
                     // is drawn 16 px above the top of the row, in the group header band.
-                    int buttonLocaY = (e.Bounds.Height + Resources.icon_expand.Height) / 2;
-                    var buttonLocation = new Point(e.Bounds.X + 2, e.Bounds.Y - buttonLocaY);
+                    int buttonOffsetY = (e.Bounds.Height + Resources.icon_expand.Height) / 2;
+                    var buttonLocation = new Point(e.Bounds.X + 2, e.Bounds.Y - buttonOffsetY);
                     if (((GroupTag)e.Item.Group.Tag).Expanded)
                         e.Graphics.DrawImage(Resources.icon_collapse, buttonLocation);
                     else
@@ -1056,7 +1057,7 @@ namespace SecurePttWindowsClient
                 // changes.
                 if (tag!=null && tag.Bounds.IntersectsWith(new Rectangle(e.Location, new Size(1, 1))))
                 {
-                    ((GroupTag)lvg.Tag).Expanded = !tag.Expanded;
+                    tag.Expanded = !tag.Expanded;
                     break;
 
                 }
@@ -1103,13 +1104,13 @@ namespace SecurePttWindowsClient
 
         private void ListView_ColumnClick(object sender, ColumnClickEventArgs e)
         {
-            //OFFMsg-#844: Sort messages by clicking on the column header
+            // Sort messages by clicking on the column header
             ListView lv = (ListView)sender;
 
             ColumnHeader columnHeader = lv.Columns[e.Column];
-            var strLII = columnHeader.Tag.ToString();
+            var sortBy = columnHeader.Tag.ToString();
 
-            switch (strLII)
+            switch (sortBy)
             {
                 case "State":
                 case "Flag":
@@ -1136,7 +1137,7 @@ namespace SecurePttWindowsClient
                             break;
                     }
 
-                    ListView_Set_Sorting(lv, strLII, lv.Sorting);
+                    ListView_Set_Sorting(lv, sortBy, lv.Sorting);
                     break;
             }
         }
@@ -1368,7 +1369,7 @@ namespace SecurePttWindowsClient
                     // MsgRef. DrawItem draws the expand button only on that row.
                     maxMsgId = messageListItem.MsgRef > maxMsgId ? messageListItem.MsgRef : maxMsgId;
                 }
-                ((GroupTag)group.Tag).MaxMsgId = maxMsgId;
+                groupTag.MaxMsgId = maxMsgId;
                 // Example: 3 messages with 1 unread gives the ItemsUnread header. A single message
                 // with none unread keeps its current header, which is the nick it was created
                 // with.

@@ -619,7 +619,7 @@ namespace SecurePttWindowsClient
 		internal void SetMicrophoneVolume(int volume)
 		{
 			// -1 means the mixer gave no value, so the slider is disabled and parked at 0.
-			if (-1 == volume)
+			if (SoundDevice.NotSupportedVolume == volume)
 			{
 				this.uxVolumeMicrophone.Enabled = false;
 				this.uxVolumeMicrophone.Value = 0;
@@ -640,7 +640,7 @@ namespace SecurePttWindowsClient
 		/// </summary>
 		internal void SetWaveOutVolume(int volume)
 		{
-			if (-1 == volume)
+			if (SoundDevice.NotSupportedVolume == volume)
 			{
 				this.uxVolumeSpeaker.Enabled = false;
 				this.uxVolumeSpeaker.Value = 0;
