@@ -686,7 +686,7 @@ namespace SecurePttWindowsClient
             {
                 trackBar.Dock = DockStyle.Left;
                 trackBar.Width = 170;
-                trackBar.Maximum = 65535;
+                trackBar.Maximum = (int)SoundDevice.AudioVolume.Maximum;
                 trackBar.LargeChange = 10000;
                 trackBar.SmallChange = 6553;
                 trackBar.TickFrequency = 6553;

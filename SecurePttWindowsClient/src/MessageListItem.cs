@@ -739,9 +739,9 @@ namespace SecurePttWindowsClient
             // freed instead of just being detached.
             while (panel.Controls.Count > 0)
             {
-                var el = panel.Controls[0];
+                var oldControl = panel.Controls[0];
                 panel.Controls.RemoveAt(0);
-                el.Dispose();
+                oldControl.Dispose();
             }
 
 
@@ -780,9 +780,7 @@ namespace SecurePttWindowsClient
             // this attachment's id.
             if (null != panel && panel.Controls.ContainsKey(key))
             {
-                var infoControl = panel.Controls[key];
-                var attachmentControl = (OffMsgModule.AttachmentInfoItem) infoControl;
-                attachmentControl.UpdateState(attachment);
+                ((OffMsgModule.AttachmentInfoItem)panel.Controls[key]).UpdateState(attachment);
             }
         }
     }
@@ -790,40 +788,40 @@ namespace SecurePttWindowsClient
     class InfoItem : FlowLayoutPanel
     {        
 
-        public InfoItem(string Name, string Value)
-            : this(Name, Value, Color.Transparent)
+        public InfoItem(string caption, string text)
+            : this(caption, text, Color.Transparent)
         {
         }
 
 
-        public InfoItem(string Name, string Value, Color color)
+        public InfoItem(string caption, string text, Color color)
         {
             AutoSize = true;
 
-            Label name = new Label();
-            name.Margin = new Padding(0);
-            name.AutoSize = true;
-            name.Text = Name;
-            name.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular); 
-            name.ForeColor = Color.DarkRed;
-            this.Controls.Add(name);
+            Label nameLabel = new Label();
+            nameLabel.Margin = new Padding(0);
+            nameLabel.AutoSize = true;
+            nameLabel.Text = caption;
+            nameLabel.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular); 
+            nameLabel.ForeColor = Color.DarkRed;
+            this.Controls.Add(nameLabel);
 
-            Label value = new Label();
-            value.Margin = new Padding(0);
-            value.AutoSize = true;
-            value.Text = Value;
-            value.Font = new Font("Microsoft Sans Serif", 7.25f, FontStyle.Regular);
+            Label valueLabel = new Label();
+            valueLabel.Margin = new Padding(0);
+            valueLabel.AutoSize = true;
+            valueLabel.Text = text;
+            valueLabel.Font = new Font("Microsoft Sans Serif", 7.25f, FontStyle.Regular);
             if (color != Color.Transparent)
             {
-                value.ForeColor = color;
+                valueLabel.ForeColor = color;
             }
             else
             {
                 // Color.Transparent stands for "no colour given" and selects the default grey for
                 // the value.
-                value.ForeColor = Color.FromArgb(113, 111, 100);
+                valueLabel.ForeColor = Color.FromArgb(113, 111, 100);
             }
-            this.Controls.Add(value);            
+            this.Controls.Add(valueLabel);            
         }
 
     }

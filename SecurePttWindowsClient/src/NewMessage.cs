@@ -55,9 +55,9 @@ namespace SecurePttWindowsClient
             MouseWheelRedirector.Attach(uxContactList);
 
             // Hide attachment features
-            bool isAttachmentControlType = MainForm.Instance.Features.HasSupportedFeature(EControlType.eOffMsgFileTransferPermitted);
-            uxTsAttachFile.Visible = isAttachmentControlType;
-            uxTsScanDocument.Visible = isAttachmentControlType;
+            bool isAttachmentFeatureSupported = MainForm.Instance.Features.HasSupportedFeature(EControlType.eOffMsgFileTransferPermitted);
+            uxTsAttachFile.Visible = isAttachmentFeatureSupported;
+            uxTsScanDocument.Visible = isAttachmentFeatureSupported;
 
             uxMessage.MaxLength = MaximumMessageLength;
 
@@ -91,7 +91,7 @@ namespace SecurePttWindowsClient
 
              // Drop handlers are wired only when the attachment feature is present. Without it,
              // files cannot be dropped onto the text or the attachment panel.
-             if(isAttachmentControlType)
+             if(isAttachmentFeatureSupported)
             {
                 uxMessage.DragEnter += new DragEventHandler(AddAttachmentDragEnter);
                 uxMessage.DragDrop += new DragEventHandler(AddAttachmentDragDrop);
@@ -705,7 +705,7 @@ namespace SecurePttWindowsClient
         }
 
 
-        #region LifeSpan, AT-1066
+        #region LifeSpan
         private void uxLifeSpanValues_SelectedIndexChanged(object sender, EventArgs e)
         {
             CheckSendPosibility();
@@ -717,15 +717,15 @@ namespace SecurePttWindowsClient
             {
                 item.Checked = false;
             }
-            var type = e.ClickedItem as ToolStripMenuItem;
+            var clickedItem = e.ClickedItem as ToolStripMenuItem;
 
-            type.Checked = true;
+            clickedItem.Checked = true;
 
            
 
             // "C" is the custom-date entry. The date picker host is added only once, next to the
             // lifespan button, and is removed again when another lifespan is picked.
-            if (type.Name == "C")
+            if (clickedItem.Name == "C")
             {
                 if (!toolStrip1.Items.ContainsKey("ExpDateTimePicker"))
                 {
@@ -749,8 +749,8 @@ namespace SecurePttWindowsClient
 
             // This runs for the custom entry as well. The picker's ValueChanged then overwrites
             // ExpirationDate with the chosen date.
-            ExpirationDate = LifeSpanValues.GetExpirationDateTime(type.Name);
-            uxLifeSpanValues.Text = type.Text;
+            ExpirationDate = LifeSpanValues.GetExpirationDateTime(clickedItem.Name);
+            uxLifeSpanValues.Text = clickedItem.Text;
             CheckSendPosibility();
         }
 

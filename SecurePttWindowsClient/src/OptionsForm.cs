@@ -380,8 +380,7 @@ namespace SecurePttWindowsClient
 
                 // Tags hold the localized description set in ApplyLocalizedStrings; top-level
                 // nodes have no tag.
-                string tag = (string)this.uxSoundNotification.SelectedNode.Tag;
-                this.uxDescription.Text = tag;
+                this.uxDescription.Text = (string)this.uxSoundNotification.SelectedNode.Tag;
             }
             else
             {
@@ -790,19 +789,17 @@ namespace SecurePttWindowsClient
             {
                 _profileName = String.Format("{0} {1}", Properties.Resources.DefaultProfileName, i);
 
-                // This flag is set when a profile already has the candidate name, so true means
-                // the name is taken.
-                bool _nameIsAvailable = false;
+                bool _nameIsTaken = false;
 
-                foreach (ProfMng.UserProfile _opt in ProfMng.Instance.Profiles)
+                foreach (ProfMng.UserProfile _profile in ProfMng.Instance.Profiles)
                 {
-                    if (_opt.ProfileName == _profileName)
+                    if (_profile.ProfileName == _profileName)
                     {
-                        _nameIsAvailable = true;
+                        _nameIsTaken = true;
                     }
                 }
 
-                if (!_nameIsAvailable)
+                if (!_nameIsTaken)
                     return _profileName;
             }
 

@@ -110,8 +110,8 @@ namespace SecurePttWindowsClient
             log.DebugFormat("OnParticipantListChanged: ChangeType: {0}, Count: {1}", changeType, list.Length);
             PttContact[] contactCollection = new PttContact[list.Length];
             list.CopyTo(contactCollection, 0);
-            foreach (var i in contactCollection)
-                log.DebugFormat("{0} {1}   {2} {3}", i.Nick, i.SessionStatus.ToStringFlags<EUserSessionStatusTypes>(), i.ContactType, i.ClientType);
+            foreach (var contact in contactCollection)
+                log.DebugFormat("{0} {1}   {2} {3}", contact.Nick, contact.SessionStatus.ToStringFlags<EUserSessionStatusTypes>(), contact.ContactType, contact.ClientType);
             switch (changeType)
             {
                 case EListChangeType.eAddedItemsLCT:
@@ -279,8 +279,7 @@ namespace SecurePttWindowsClient
                 return;
             }
 
-            var sessions = SessionFactory.Sessions.GetSessionsWithCallInProgress();
-            foreach (var session in sessions)
+            foreach (var session in SessionFactory.Sessions.GetSessionsWithCallInProgress())
             {
                 session.DestroySession(false);
             }

@@ -38,14 +38,13 @@ namespace SecurePttWindowsClient
             // The panel is switched before the visibility check, so an already visible form only
             // changes screen and keeps its position.
             SetScreen(screen);
-            bool flag = Visible;
-            if (!flag)
+            if (!Visible)
             {
-                Control temp = MainForm.Instance;
+                Control mainForm = MainForm.Instance;
                 // Centres the dialog on the main window, e.g. main at (100,100) sized 800x600 and
                 // dialog 400x300 gives (300,250).
-                Location = new Point(temp.Left + (temp.Width - this.Width) / 2,
-                    temp.Top + (temp.Height - this.Height) / 2);
+                Location = new Point(mainForm.Left + (mainForm.Width - this.Width) / 2,
+                    mainForm.Top + (mainForm.Height - this.Height) / 2);
                 Show(MainForm.Instance);
                 this.BringToFront();
                 Activate();
@@ -311,13 +310,13 @@ namespace SecurePttWindowsClient
         {
             // The address becomes the default file name with dots replaced, e.g. "a.b.c" gives
             // "a_b_c".
-            String tempTokenFileName = OffMsgManager.Instance.PttCore.MyPttAddr.Replace('.', '_');
+            String defaultFileName = OffMsgManager.Instance.PttCore.MyPttAddr.Replace('.', '_');
 
             SaveFileDialog saveTokenFileDialog      = new SaveFileDialog();
             saveTokenFileDialog.Title               = string.Format("{0} - {1}", OffMsgManager.ApplicationName, Resources.Token_ExportingUserToken);
             saveTokenFileDialog.AddExtension        = true;
             saveTokenFileDialog.CreatePrompt        = false;
-            saveTokenFileDialog.FileName            = tempTokenFileName;
+            saveTokenFileDialog.FileName            = defaultFileName;
             saveTokenFileDialog.DefaultExt          = "tkn";
             saveTokenFileDialog.Filter              = "User token (*.tkn)|*.tkn;";
             saveTokenFileDialog.FilterIndex         = 0;
@@ -351,20 +350,17 @@ namespace SecurePttWindowsClient
         {
             // Delete, generate and import only ask for confirmation here; the action itself runs
             // in uxMessageOk_Click, selected by the stored message type.
-            String message = Resources.Token_DeletingTokenWarning;
-            ShowMessage(Resources.Token_Warning, message, MessageBoxButtons.YesNo, MessageType.WarningDelete);
+            ShowMessage(Resources.Token_Warning, Resources.Token_DeletingTokenWarning, MessageBoxButtons.YesNo, MessageType.WarningDelete);
         }
 
         private void uxManageGenerate_Click(object sender, EventArgs e)
         {
-            String message = Resources.Token_CreatingTokenWarning;
-            ShowMessage(Resources.Token_Warning, message, MessageBoxButtons.YesNo, MessageType.WarningCreate);
+            ShowMessage(Resources.Token_Warning, Resources.Token_CreatingTokenWarning, MessageBoxButtons.YesNo, MessageType.WarningCreate);
         }
 
         private void uxManageImport_Click(object sender, EventArgs e)
         {
-            String message = Resources.Token_ImportedTokenWarning;
-            ShowMessage(Resources.Token_Warning, message, MessageBoxButtons.YesNo, MessageType.WarningImport);
+            ShowMessage(Resources.Token_Warning, Resources.Token_ImportedTokenWarning, MessageBoxButtons.YesNo, MessageType.WarningImport);
         }
 
         private void uxManageExport_Click(object sender, EventArgs e)

@@ -44,7 +44,7 @@ namespace SecurePttWindowsClient.OffMsgModule
             this.uxProgressBar.MouseDown += new System.Windows.Forms.MouseEventHandler(this.AttachmentInfoItem_MouseDown);
             this.uxProgressBar.MouseEnter += new System.EventHandler(this.AttachmentInfoItem_MouseEnter);
             this.uxProgressBar.MouseLeave += new System.EventHandler(this.AttachmentInfoItem_MouseLeave);
-            this.uxProgressBar.MouseMove += new System.Windows.Forms.MouseEventHandler(this.CnfAttachmentInfoItem_MouseMove);
+            this.uxProgressBar.MouseMove += new System.Windows.Forms.MouseEventHandler(this.AttachmentInfoItem_MouseMove);
             // 
             // uxLabelProgress
             // 
@@ -59,7 +59,7 @@ namespace SecurePttWindowsClient.OffMsgModule
             this.uxLabelProgress.MouseDown += new System.Windows.Forms.MouseEventHandler(this.AttachmentInfoItem_MouseDown);
             this.uxLabelProgress.MouseEnter += new System.EventHandler(this.AttachmentInfoItem_MouseEnter);
             this.uxLabelProgress.MouseLeave += new System.EventHandler(this.AttachmentInfoItem_MouseLeave);
-            this.uxLabelProgress.MouseMove += new System.Windows.Forms.MouseEventHandler(this.CnfAttachmentInfoItem_MouseMove);
+            this.uxLabelProgress.MouseMove += new System.Windows.Forms.MouseEventHandler(this.AttachmentInfoItem_MouseMove);
             // 
             // uxFileIcon
             // 
@@ -74,7 +74,7 @@ namespace SecurePttWindowsClient.OffMsgModule
             this.uxFileIcon.MouseDown += new System.Windows.Forms.MouseEventHandler(this.AttachmentInfoItem_MouseDown);
             this.uxFileIcon.MouseEnter += new System.EventHandler(this.AttachmentInfoItem_MouseEnter);
             this.uxFileIcon.MouseLeave += new System.EventHandler(this.AttachmentInfoItem_MouseLeave);
-            this.uxFileIcon.MouseMove += new System.Windows.Forms.MouseEventHandler(this.CnfAttachmentInfoItem_MouseMove);
+            this.uxFileIcon.MouseMove += new System.Windows.Forms.MouseEventHandler(this.AttachmentInfoItem_MouseMove);
             // 
             // uxLabelFileSize
             // 
@@ -91,7 +91,7 @@ namespace SecurePttWindowsClient.OffMsgModule
             this.uxLabelFileSize.MouseDown += new System.Windows.Forms.MouseEventHandler(this.AttachmentInfoItem_MouseDown);
             this.uxLabelFileSize.MouseEnter += new System.EventHandler(this.AttachmentInfoItem_MouseEnter);
             this.uxLabelFileSize.MouseLeave += new System.EventHandler(this.AttachmentInfoItem_MouseLeave);
-            this.uxLabelFileSize.MouseMove += new System.Windows.Forms.MouseEventHandler(this.CnfAttachmentInfoItem_MouseMove);
+            this.uxLabelFileSize.MouseMove += new System.Windows.Forms.MouseEventHandler(this.AttachmentInfoItem_MouseMove);
             // 
             // uxLabelFileName
             // 
@@ -109,7 +109,7 @@ namespace SecurePttWindowsClient.OffMsgModule
             this.uxLabelFileName.MouseDown += new System.Windows.Forms.MouseEventHandler(this.AttachmentInfoItem_MouseDown);
             this.uxLabelFileName.MouseEnter += new System.EventHandler(this.AttachmentInfoItem_MouseEnter);
             this.uxLabelFileName.MouseLeave += new System.EventHandler(this.AttachmentInfoItem_MouseLeave);
-            this.uxLabelFileName.MouseMove += new System.Windows.Forms.MouseEventHandler(this.CnfAttachmentInfoItem_MouseMove);
+            this.uxLabelFileName.MouseMove += new System.Windows.Forms.MouseEventHandler(this.AttachmentInfoItem_MouseMove);
             // 
             // uxActionButton
             // 
@@ -140,7 +140,7 @@ namespace SecurePttWindowsClient.OffMsgModule
             this.uxLabelStatus.MouseDown += new System.Windows.Forms.MouseEventHandler(this.AttachmentInfoItem_MouseDown);
             this.uxLabelStatus.MouseEnter += new System.EventHandler(this.AttachmentInfoItem_MouseEnter);
             this.uxLabelStatus.MouseLeave += new System.EventHandler(this.AttachmentInfoItem_MouseLeave);
-            this.uxLabelStatus.MouseMove += new System.Windows.Forms.MouseEventHandler(this.CnfAttachmentInfoItem_MouseMove);
+            this.uxLabelStatus.MouseMove += new System.Windows.Forms.MouseEventHandler(this.AttachmentInfoItem_MouseMove);
             // 
             // uxMessageToolTip
             // 
@@ -166,7 +166,7 @@ namespace SecurePttWindowsClient.OffMsgModule
             this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.AttachmentInfoItem_MouseDown);
             this.MouseEnter += new System.EventHandler(this.AttachmentInfoItem_MouseEnter);
             this.MouseLeave += new System.EventHandler(this.AttachmentInfoItem_MouseLeave);
-            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.CnfAttachmentInfoItem_MouseMove);
+            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.AttachmentInfoItem_MouseMove);
             ((System.ComponentModel.ISupportInitialize)(this.uxFileIcon)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.uxActionButton)).EndInit();
             this.ResumeLayout(false);

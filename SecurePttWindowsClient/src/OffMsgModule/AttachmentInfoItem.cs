@@ -227,53 +227,53 @@ namespace SecurePttWindowsClient.OffMsgModule
         /// </summary>
         public static string[] GetFailedReasonText(EAttachmentState state, EAttachmentFailedCausality causality)
         {
-            string[] ret = new string[2];
+            string[] reasonText = new string[2];
 
             if (state == EAttachmentState.eUploadFailedAS)
             {
-                ret[0] = Resources.OffMsgAtt_SUploadFailed;
+                reasonText[0] = Resources.OffMsgAtt_SUploadFailed;
             }
             else if (state == EAttachmentState.eDownloadFailedAS)
             {
-                ret[0] = Resources.OffMsgAtt_SDownloadFailed;
+                reasonText[0] = Resources.OffMsgAtt_SDownloadFailed;
             }
             else
             {
-                return ret;
+                return reasonText;
             }
 
             switch (causality)
             {
                 case EAttachmentFailedCausality.eCannotOpenInputFileEAFC:
-                    ret[1] = Resources.OffMsgAtt_CCantOpenInputFile;
+                    reasonText[1] = Resources.OffMsgAtt_CCantOpenInputFile;
                     break;
 
                 case EAttachmentFailedCausality.eCannotOpenOutputFileEAFC:
-                    ret[1] = Resources.OffMsgAtt_CCantOpenOutputFile;
+                    reasonText[1] = Resources.OffMsgAtt_CCantOpenOutputFile;
                     break;
 
                 case EAttachmentFailedCausality.eQuotaReachedOnServerEAFC:
-                    ret[1] = Resources.OffMsgAtt_CQuotaReachedServer;
+                    reasonText[1] = Resources.OffMsgAtt_CQuotaReachedServer;
                     break;
 
                 case EAttachmentFailedCausality.eQuotaReachedOnUserEAFC:
-                    ret[1] = Resources.OffMsgAtt_CQuotaReachedUser;
+                    reasonText[1] = Resources.OffMsgAtt_CQuotaReachedUser;
                     break;
 
                 default:
                     // Unlisted causalities fall back to the resource prefix plus the enum member
                     // name.
-                    ret[1] = Resources.FailureReason + causality.ToString();
+                    reasonText[1] = Resources.FailureReason + causality.ToString();
                     break;
             }
 
-            return ret;
+            return reasonText;
         }
 
         public void ShowFailedReasonToolTip(EAttachmentState state, EAttachmentFailedCausality causality)
         {
-            string[] data = GetFailedReasonText(state, causality);
-            ShowTooltip(data[0], data[1]);
+            string[] reasonText = GetFailedReasonText(state, causality);
+            ShowTooltip(reasonText[0], reasonText[1]);
         }
 
         /// <summary>
@@ -282,8 +282,8 @@ namespace SecurePttWindowsClient.OffMsgModule
         /// </summary>
         public static void ShowFailedReasonTrayNotification(EAttachmentState state, EAttachmentFailedCausality causality)
         {
-            string[] data = GetFailedReasonText(state, causality);
-            MainForm.Instance.ShowSystemTrayNotification(data[0], data[1], ToolTipIcon.Info);
+            string[] reasonText = GetFailedReasonText(state, causality);
+            MainForm.Instance.ShowSystemTrayNotification(reasonText[0], reasonText[1], ToolTipIcon.Info);
         }
 
 
@@ -330,8 +330,7 @@ namespace SecurePttWindowsClient.OffMsgModule
         // Try to open a file with default program, if not available - offer Save As dialog
         private void TryOpenFile(string filePath)
         {
-            string findExecutable = FileUtils.FindExecutable(filePath);
-            if (String.IsNullOrEmpty(findExecutable))
+            if (String.IsNullOrEmpty(FileUtils.FindExecutable(filePath)))
             {
                 if (MsgBox.Show(this, Resources.CantOpenFileNotAssociated, Application.ProductName, MsgBox.Buttons.YesNo, MsgBox.Icon.Info) == DialogResult.Yes)
                 {
@@ -424,7 +423,7 @@ namespace SecurePttWindowsClient.OffMsgModule
                 dragBounds = Rectangle.Empty;
         }
 
-        private void CnfAttachmentInfoItem_MouseMove(object sender, MouseEventArgs e)
+        private void AttachmentInfoItem_MouseMove(object sender, MouseEventArgs e)
         {
             // Only a row showing Open, with an existing local file, can be dragged out.
             if (uxActionButton.Tag.ToString() == "OPEN" && e.Button == MouseButtons.Left)
@@ -435,8 +434,8 @@ namespace SecurePttWindowsClient.OffMsgModule
                     // FileDrop with a single path lets Explorer and other drop targets treat it as
                     // a file copy.
                     DataObject data = new DataObject();
-                    string[] dataRow = new string[] { FilePath };
-                    data.SetData(DataFormats.FileDrop, dataRow);
+                    string[] files = new string[] { FilePath };
+                    data.SetData(DataFormats.FileDrop, files);
 
                     // The DoDragDrop method does not return until the operation is complete.
                     DoDragDrop(data, DragDropEffects.Copy);
@@ -449,8 +448,8 @@ namespace SecurePttWindowsClient.OffMsgModule
             if (uxActionButton.Tag.ToString() == "OPEN" && e.Control && e.KeyCode == Keys.C)
             {
                 DataObject data = new DataObject();
-                string[] dataRow = new string[] { FilePath };
-                data.SetData(DataFormats.FileDrop, dataRow);
+                string[] files = new string[] { FilePath };
+                data.SetData(DataFormats.FileDrop, files);
 
                 // Without the copy flag, the clipboard holds the data only while this process is
                 // running.

@@ -73,7 +73,7 @@ namespace SecurePttWindowsClient.SessionModule
             Session = session;
             // Must be set before the UpdateState call below, because UpdateState ends by hiding
             // the button when this is false. The parameterless constructor leaves it false.
-            EnabledActionButton = ((OffMsgManager.Instance.UsedToken != 0) ? true : false);
+            EnabledActionButton = OffMsgManager.Instance.UsedToken != EOffMsgsTokenType.eUnknownOffMsgsTokenType;
 
             uxFileIcon.BackgroundImage = FileIcon.GetLargeIcon(FileName, true).ToBitmap();
             uxLabelFileName.Text = FileName;
