@@ -304,7 +304,6 @@ namespace SecurePttWindowsClient
                 recipientLabel.LinkColor = Color.Black;
                 // All labels share one context menu, which acts on the label it was opened on.
                 recipientLabel.ContextMenuStrip = uxRecipientContextMenu;
-                recipientLabel.MouseHover += new EventHandler(label_MouseHover);
                 uxRecipientsPanel.Controls.Add(recipientLabel);
             }
         }
@@ -334,13 +333,6 @@ namespace SecurePttWindowsClient
         }
 
         #region Context menu for recipients
-
-        LinkLabel selectedLabel;
-
-        private void label_MouseHover(object sender, EventArgs e)
-        {
-            selectedLabel = (LinkLabel)sender;
-        }
 
         private void removeToolStripMenuItem_Click(object sender, EventArgs e)
         {
