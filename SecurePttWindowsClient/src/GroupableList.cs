@@ -662,6 +662,14 @@ namespace SecurePttWindowsClient
             {
                 if (_selectedItems.ContainsKey(item.Name))
                     _selectedItems.Remove(item.Name);
+
+                // While filtered, the snapshot's copy is unchecked too, as in DeselectAll, so that
+                // clearing the filter does not check it again.
+                TreeNode[] nodes = _unfiltered.Nodes.Find(item.Name, true);
+                if (nodes.Length > 0)
+                {
+                    ((Item)nodes[0]).Checked = false;
+                }
             }
         }
 
@@ -896,7 +904,7 @@ namespace SecurePttWindowsClient
         {
             // Check data
             Item[] draggedItems = (Item[])e.Data.GetData(typeof(Item[]));
-            if (draggedItems[0] != null)
+            if (draggedItems != null && draggedItems[0] != null)
             {
                 // Drags from another list are passed to the base handler instead of being handled
                 // here.
@@ -955,7 +963,7 @@ namespace SecurePttWindowsClient
         {
             // Check data
             Item[] draggedItems = (Item[])e.Data.GetData(typeof(Item[]));
-            if (draggedItems[0] != null)
+            if (draggedItems != null && draggedItems[0] != null)
             {
                 if (draggedItems[0].TreeView != this)
                 {
@@ -973,7 +981,7 @@ namespace SecurePttWindowsClient
         {
             // Check data
             Item[] draggedItems = (Item[])e.Data.GetData(typeof(Item[]));
-            if (draggedItems[0] != null)
+            if (draggedItems != null && draggedItems[0] != null)
             {
                 if (draggedItems[0].TreeView != this)
                 {
@@ -986,6 +994,12 @@ namespace SecurePttWindowsClient
 
             Item targetNode = (Item)GetNodeAt(targetPoint);
 
+            // Data that holds no items, or a drop below the last node, moves nothing.
+            if (draggedItems == null || targetNode == null)
+            {
+                return;
+            }
+
             // A drop on a root item leaves target null here, since only a root group stands as its
             // own target.
             Item target = (Item)targetNode.Parent;
@@ -996,7 +1010,7 @@ namespace SecurePttWindowsClient
             }
 
             // droped to group?
-            if (target.ItemType != ItemType.Group)
+            if (target == null || target.ItemType != ItemType.Group)
             {
                 return;
             }
@@ -1350,6 +1364,7 @@ namespace SecurePttWindowsClient
                 if (item.ItemType == ItemType.Item)
                 {
                     item.Remove();
+                    _selectedItems.Remove(ItemName);
                     return true;
                 }
             }

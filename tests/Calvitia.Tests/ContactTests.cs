@@ -65,8 +65,11 @@ namespace Calvitia.Tests
             {
                 var list = client.Form.ContactListInstance;
                 var search = Client.Field<TextBox>(client.Form, "uxTextBoxFindContacts");
+                list.PerformClickOnItem(list.FindItem("bob@ptt.local", false));
                 search.Text = "ba";
                 Assert.Equal(new[] { "Bob Baker" }, Texts(list.Nodes));
+                // Bob, checked before the search, is unchecked while found.
+                list.PerformClickOnItem((GroupableList.Item)list.Nodes[0]);
                 search.Text = "c";
                 Assert.Equal(new[] { "Carol Cole" }, Texts(list.Nodes));
                 // Carol comes online while found: the whole list keeps it when the search is cleared.
@@ -79,6 +82,8 @@ namespace Calvitia.Tests
                 Assert.Equal(string.Empty, search.Text);
                 Assert.Equal(3, list.Nodes[0].Nodes.Count);
                 Assert.Equal((int)MainForm.ContactIcon.OnlinePC, Contact(client, "carol").ImageIndex1);
+                Assert.Empty(list.SelectedItems);
+                Assert.False(list.FindItem("bob@ptt.local", false).Checked);
                 carol.Logout();
             }
         }

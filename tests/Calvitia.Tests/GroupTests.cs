@@ -70,6 +70,19 @@ namespace Calvitia.Tests
                     Client.Field<ToolStripMenuItem>(client.Form, "removeGroupToolStripMenuItem").PerformClick();
                     Assert.Equal(list.FindItem("carol@ptt.local", false).Parent, list.FindItem("bob@ptt.local", false).Parent);
                     Assert.Empty(list.Nodes.Find(team.Name, false));
+
+                    // Dragged text moves nothing, nor does a drop below the last row or, while
+                    // searching, a found contact dropped on a found one (rows outside any group).
+                    var text = new DragEventArgs(new DataObject(DataFormats.Text, "bob"), 0, 0, 0, DragDropEffects.All, DragDropEffects.All);
+                    Client.Call(list, "OnDragEnter", text);
+                    Client.Call(list, "OnDragOver", text);
+                    Assert.Equal(DragDropEffects.None, text.Effect);
+                    bob = list.FindItem("bob@ptt.local", false);
+                    Point below = list.PointToScreen(new Point(5, list.ClientSize.Height - 5));
+                    Client.Call(list, "OnDragDrop", new DragEventArgs(new DataObject(new[] { bob }), 0, below.X, below.Y, DragDropEffects.Move, DragDropEffects.Move));
+                    Client.Field<TextBox>(client.Form, "uxTextBoxFindContacts").Text = "ca";
+                    Drop(list, (GroupableList.Item)list.Nodes[0], list.Nodes[0]);
+                    Assert.Equal(1, list.Nodes.Count);
                 }
             }
             finally
