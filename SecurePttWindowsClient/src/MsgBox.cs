@@ -39,8 +39,8 @@ namespace SecurePttWindowsClient
         /// </summary>
         private static MsgBox _msgBox;
         /// <summary>
-        /// Only ButtonClick writes this, and it is never reset. Show therefore returns None before
-        /// any click, and otherwise the value from the last recognised button.
+        /// Each Show resets this to None and only ButtonClick sets it, so Show returns None when
+        /// the box closes without a recognised button.
         /// </summary>
         private static DialogResult _buttonResult;
 
@@ -103,6 +103,7 @@ namespace SecurePttWindowsClient
         public static DialogResult Show(Control parent, string message, string title)
         {
             _msgBox = new MsgBox();
+            _buttonResult = DialogResult.None;
             _msgBox.labelMessage.Text = message;
             _msgBox.Text = title;
             _msgBox.Size = MessageSize(message);
@@ -130,6 +131,7 @@ namespace SecurePttWindowsClient
         {
 
             _msgBox = new MsgBox();
+            _buttonResult = DialogResult.None;
             _msgBox.labelMessage.Text = message;
             _msgBox.Text = title;
             _msgBox.Size = MessageSize(message);
@@ -158,6 +160,7 @@ namespace SecurePttWindowsClient
         {
 
             _msgBox = new MsgBox();
+            _buttonResult = DialogResult.None;
             _msgBox.labelMessage.Text = message;
             _msgBox.Text = title;
             _msgBox.Size = MessageSize(message);

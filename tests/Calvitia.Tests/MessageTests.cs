@@ -414,6 +414,13 @@ namespace Calvitia.Tests
                     Client.WaitFor(() => Directory.GetFiles(Path.Combine(alice, "messages")).Length == 0);
                     Assert.Empty(Directory.GetFiles(Path.Combine(alice, "files")));
                     Assert.Equal(1u, bob.Engine.MsgBox.Count);
+
+                    // A question closed without its buttons deletes nothing, though the last was answered Yes.
+                    bob.Send("Keep me");
+                    Alice.OpenFirstReceived(list);
+                    client.Answering<MsgBox>(box => box.Close());
+                    Client.Call(list, "uxTsButtonDelete_Click", Client.Field<ToolStripButton>(list, "uxTsButtonDelete"), EventArgs.Empty);
+                    Assert.Equal(1, Client.Field<ListView>(list, "uxInboxMessages").Items.Count);
                 }
             }
         }
