@@ -1409,12 +1409,13 @@ namespace SecurePttWindowsClient
 
 			// PTT-client icons
 			int clientTypeInt = 0;
-			// Picks the plane of ImageIndex1Table. Phone uses plane 0, web client plane 1, and the
-			// PC, Mac, Linux, XMPP and browser types plane 2. Any other client type keeps plane 0.
+			// Picks the plane of ImageIndex1Table. Phone uses plane 2 (mobile icons), and the web
+			// client, PC, Mac, Linux, XMPP and browser types plane 1 (PC icons). Any other client
+			// type keeps plane 0 (generic icons).
 			switch (contactItem.ClientType)
 			{
 				case EClientType.ctPhone:
-					clientTypeInt = 0;
+					clientTypeInt = 2;
 					break;
 				case EClientType.ctWebClient:
 					clientTypeInt = 1;
@@ -1424,7 +1425,7 @@ namespace SecurePttWindowsClient
 				case EClientType.ctLinux:
 				case EClientType.ctXMPP:
 				case EClientType.ctBrowser:
-					clientTypeInt = 2;
+					clientTypeInt = 1;
 					break;
 			}
 
